@@ -83,8 +83,8 @@ namespace INK1000.DriverUI.frm.PrinterControls
             if (comboBox_printMode.SelectedIndex < 0)
                 return; //not initializing yet
 
-            RipCardType cardType = RipCardType.Error;
-            _printerProps.RipConfig.GetPropValue(ref cardType);
+            string cardType = ""; // the name the settings tables use
+            _printerProps.RipConfig.GetPropValue(RipProps.CardType, ref cardType);
 
             RipPrintMode printMode = (RipPrintMode)((ComboBoxItem)(comboBox_printMode.SelectedItem as ImageComboBoxItem)).Value;
             switch (printMode)
@@ -157,11 +157,11 @@ namespace INK1000.DriverUI.frm.PrinterControls
         void spinEdit_layerCountDraft_EditValueChanged(object sender, EventArgs e)
         {
             string value = "";
-            RipCardType cardType = RipCardType.Error;
+            string cardType = ""; // the name the settings tables use
 
             // Nothing is written unless both the card type and the table can be read and a row for
             // that card type exists.
-            if (_printerProps.RipConfig.GetPropValue(ref cardType))
+            if (_printerProps.RipConfig.GetPropValue(RipProps.CardType, ref cardType))
             {
                 if (_printerProps.RipConfig.GetPropValue(RipProps.LayerCount, ref value))
                 {
@@ -199,9 +199,9 @@ namespace INK1000.DriverUI.frm.PrinterControls
         void spinEdit_layerDelay_EditValueChanged(object sender, EventArgs e)
         {
             string value = "";
-            RipCardType cardType = RipCardType.Error;
+            string cardType = ""; // the name the settings tables use
 
-            if (_printerProps.RipConfig.GetPropValue(ref cardType))
+            if (_printerProps.RipConfig.GetPropValue(RipProps.CardType, ref cardType))
             {
                 if (_printerProps.RipConfig.GetPropValue(RipProps.LayerDelay, ref value))
                 {
@@ -236,9 +236,9 @@ namespace INK1000.DriverUI.frm.PrinterControls
         void spinEdit_gamma_EditValueChanged(object sender, EventArgs e)
         {
             string value = "";
-            RipCardType cardType = RipCardType.Error;
+            string cardType = ""; // the name the settings tables use
 
-            if (_printerProps.RipConfig.GetPropValue(ref cardType))
+            if (_printerProps.RipConfig.GetPropValue(RipProps.CardType, ref cardType))
             {
                 if (_printerProps.RipConfig.GetPropValue(RipProps.GammaTable, ref value))
                 {
@@ -291,8 +291,8 @@ namespace INK1000.DriverUI.frm.PrinterControls
                 default: nColumn = 2; break;
             }
 
-            RipCardType cardType = RipCardType.Error;
-            _printerProps.RipConfig.GetPropValue(ref cardType);
+            string cardType = ""; // the name the settings tables use
+            _printerProps.RipConfig.GetPropValue(RipProps.CardType, ref cardType);
 
             if (_printerProps.RipConfig.GetDefaultValue(RipProps.LayerCount, ref defaultValue) &&
                 _printerProps.RipConfig.GetPropValue(RipProps.LayerCount, ref value))
