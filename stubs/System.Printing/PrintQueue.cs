@@ -1,0 +1,84 @@
+// Stand-in for System.Printing (the Windows print spooler's managed API, which Mono lacks): the
+// print servers and a printer's queue, with the members the plug-in calls, over the spooler
+// stand-in (stubs/winspool) and so over the same spool folder.
+using System.Runtime.InteropServices;
+
+namespace System.Printing
+{
+    public enum PrintSystemDesiredAccess
+    {
+        None = 0,
+        AdministratePrinter = 0x000F000C,
+        UsePrinter = 0x00020008,
+    }
+
+    public class PrintServer : IDisposable
+    {
+        public void Dispose() { }
+    }
+
+    public class LocalPrintServer : PrintServer
+    {
+    }
+
+    public class PrintQueue : IDisposable
+    {
+        const uint PRINTER_CONTROL_PURGE = 3;
+
+        [DllImport("winspool.drv", EntryPoint = "OpenPrinterA", CharSet = CharSet.Ansi, SetLastError = true, ExactSpelling = true)]
+        static extern bool OpenPrinter(string szPrinter, out IntPtr hPrinter, IntPtr pDefault);
+
+        [DllImport("winspool.drv", EntryPoint = "ClosePrinter", SetLastError = true, ExactSpelling = true)]
+        static extern bool ClosePrinter(IntPtr hPrinter);
+
+        [DllImport("winspool.drv", EntryPoint = "EnumJobsA", SetLastError = true, ExactSpelling = true)]
+        static extern bool EnumJobs(IntPtr hPrinter, uint FirstJob, uint NoJobs, uint Level, IntPtr pJob, uint cbBuf, out uint pcbNeeded, out uint pcReturned);
+
+        [DllImport("winspool.drv", EntryPoint = "SetPrinterA", SetLastError = true, ExactSpelling = true)]
+        static extern bool SetPrinter(IntPtr hPrinter, uint Level, IntPtr pPrinter, uint Command);
+
+        IntPtr _hPrinter;
+
+        public PrintQueue(PrintServer printServer, string printQueueName)
+            : this(printServer, printQueueName, PrintSystemDesiredAccess.UsePrinter)
+        {
+        }
+
+        public PrintQueue(PrintServer printServer, string printQueueName, PrintSystemDesiredAccess desiredAccess)
+        {
+            if (!OpenPrinter(printQueueName, out _hPrinter, IntPtr.Zero))
+                throw new InvalidOperationException("The printer " + printQueueName + " does not exist.");
+        }
+
+        public int NumberOfJobs
+        {
+            get
+            {
+                uint needed, returned;
+                EnumJobs(_hPrinter, 0, uint.MaxValue, 1, IntPtr.Zero, 0, out needed, out returned);
+                IntPtr buffer = Marshal.AllocHGlobal((int)needed + 1);
+                try
+                {
+                    EnumJobs(_hPrinter, 0, uint.MaxValue, 1, buffer, needed, out needed, out returned);
+                    return (int)returned;
+                }
+                finally
+                {
+                    Marshal.FreeHGlobal(buffer);
+                }
+            }
+        }
+
+        public void Purge()
+        {
+            SetPrinter(_hPrinter, 0, IntPtr.Zero, PRINTER_CONTROL_PURGE);
+        }
+
+        public void Dispose()
+        {
+            if (_hPrinter != IntPtr.Zero)
+                ClosePrinter(_hPrinter);
+            _hPrinter = IntPtr.Zero;
+        }
+    }
+}

@@ -1,0 +1,38 @@
+using System;
+using System.IO;
+
+namespace INK1000.Tests
+{
+    /// <summary>
+    /// Printers of the printer stand-in: one spool folder for the test run (INK1000_SPOOL), a
+    /// folder per printer with its bidi reply and driver version.
+    /// </summary>
+    static class Printers
+    {
+        public static readonly string Spool = Path.Combine(Path.GetTempPath(), "ink1000-tests-" + Guid.NewGuid().ToString("N"));
+
+        static Printers()
+        {
+            Directory.CreateDirectory(Spool);
+            Environment.SetEnvironmentVariable("INK1000_SPOOL", Spool);
+        }
+
+        /// <summary>A new printer that answers with the reply (none: it does not answer).</summary>
+        public static string Add(string bidiReply, string driverVersion = null)
+        {
+            string name = "INK1000-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Directory.CreateDirectory(Path.Combine(Spool, name));
+            if (bidiReply != null)
+                File.WriteAllText(Path.Combine(Spool, name, "bidi"), bidiReply);
+            if (driverVersion != null)
+                File.WriteAllText(Path.Combine(Spool, name, "driver"), driverVersion);
+            return name;
+        }
+
+        public static string Commands(string printer)
+        {
+            string log = Path.Combine(Spool, printer, "commands.log");
+            return File.Exists(log) ? File.ReadAllText(log) : "";
+        }
+    }
+}
