@@ -61,7 +61,7 @@ namespace INK1000.DriverUI.frm.PrinterControls
             this.label_lowInk = new System.Windows.Forms.Label();
             this.label_inkLevel2 = new DevExpress.XtraEditors.LabelControl();
             this.label_InkLevel1 = new DevExpress.XtraEditors.LabelControl();
-            this.cylinderTrackBar_inkLevel = new Valdezo.Controls.WinControls.CylinderTrackBar();
+            this.cylinderTrackBar_inkLevel = new Mycos.Controls.WinControls.CylinderTrackBar();
             this.groupBox_printSupplies = new System.Windows.Forms.GroupBox();
             this.label_inkReorder = new DevExpress.XtraEditors.LabelControl();
             this.labelControl_replaceCartridge = new DevExpress.XtraEditors.LabelControl();
@@ -778,7 +778,7 @@ namespace INK1000.DriverUI.frm.PrinterControls
         private System.Windows.Forms.GroupBox groupBox_inkLevel;
         private DevExpress.XtraEditors.LabelControl label_inkLevel2;
         private DevExpress.XtraEditors.LabelControl label_InkLevel1;
-        private Valdezo.Controls.WinControls.CylinderTrackBar cylinderTrackBar_inkLevel;
+        private Mycos.Controls.WinControls.CylinderTrackBar cylinderTrackBar_inkLevel;
         private System.Windows.Forms.GroupBox groupBox_printSupplies;
         private DevExpress.XtraEditors.LabelControl label_printSupplies2;
         private DevExpress.XtraEditors.CheckEdit checkEdit_notifyLowInk;

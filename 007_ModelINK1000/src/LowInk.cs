@@ -5,7 +5,7 @@ using System.ComponentModel.Composition;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using INK1000;
+using DriverUI = INK1000.DriverUI;
 
 namespace Model_INK1000
 {

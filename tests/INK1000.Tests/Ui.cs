@@ -1,0 +1,42 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace INK1000.Tests
+{
+    /// <summary>Tests that open windows run one at a time.</summary>
+    [CollectionDefinition("UI", DisableParallelization = true)]
+    public class UiCollection { }
+
+    static class Ui
+    {
+        /// <summary>Runs the action on the first open form of type T once it is shown (for modal dialogs).</summary>
+        public static void WhenShown<T>(Action<T> action) where T : Form
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form == null)
+                    return;
+                timer.Stop();
+                try { action(form); }
+                finally { form.Close(); timer.Dispose(); }
+            };
+            timer.Start();
+        }
+
+        /// <summary>A private field of a page or dialog: its controls.</summary>
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+        }
+
+        public static void Click(object owner, string button)
+        {
+            Field<Button>(owner, button).PerformClick();
+        }
+    }
+}
