@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 
 namespace INK1000.Tests
 {
@@ -27,6 +28,21 @@ namespace INK1000.Tests
             if (driverVersion != null)
                 File.WriteAllText(Path.Combine(Spool, name, "driver"), driverVersion);
             return name;
+        }
+
+        public static void Reply(string printer, string bidiReply)
+        {
+            File.WriteAllText(Path.Combine(Spool, printer, "bidi"), bidiReply);
+        }
+
+        /// <summary>The printer's queued jobs, oldest first, as text.</summary>
+        public static string[] Jobs(string printer)
+        {
+            string jobs = Path.Combine(Spool, printer, "jobs");
+            if (!Directory.Exists(jobs))
+                return new string[0];
+            return Directory.GetFiles(jobs).Where(f => !f.EndsWith(".user")).OrderBy(f => int.Parse(Path.GetFileName(f)))
+                .Select(File.ReadAllText).ToArray();
         }
 
         public static string Commands(string printer)

@@ -18,7 +18,7 @@ namespace INK1000.Tests
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                var form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible);
                 if (form == null)
                     return;
                 timer.Stop();
@@ -26,6 +26,23 @@ namespace INK1000.Tests
                 finally { form.Close(); timer.Dispose(); }
             };
             timer.Start();
+        }
+
+        /// <summary>Shows the page in a window, as the main window shows it (a control acts on clicks only when shown).</summary>
+        public static Form Show(Control page)
+        {
+            var form = new Form { Width = 900, Height = 700 };
+            page.Dock = DockStyle.Fill;
+            form.Controls.Add(page);
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        /// <summary>Calls a private method of a page: a timer's tick, without waiting for the timer.</summary>
+        public static object Call(object owner, string method, params object[] args)
+        {
+            return owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(owner, args);
         }
 
         /// <summary>A private field of a page or dialog: its controls.</summary>

@@ -8,101 +8,7 @@ namespace INK1000.DriverUI.utl.Properties {
     // class via a tool like ResGen or Visual Studio.
     // To add or remove a member, edit your .ResX file then rerun ResGen
     // with the /str option, or rebuild your VS project.
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    public class Resources {
-        
-        private static global::System.Resources.ResourceManager resourceMan;
-        
-        private static global::System.Globalization.CultureInfo resourceCulture;
-        
-        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
-        internal Resources() {
-        }
-        
-        /// <summary>
-        ///   Returns the cached ResourceManager instance used by this class.
-        /// </summary>
-        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        public static global::System.Resources.ResourceManager ResourceManager {
-            get {
-                if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("INK1000.DriverUI.utl.Properties.Resources", typeof(Resources).Assembly);
-                    resourceMan = temp;
-                }
-                return resourceMan;
-            }
-        }
-        
-        /// <summary>
-        ///   Overrides the current thread's CurrentUICulture property for all
-        ///   resource lookups using this strongly typed resource class.
-        /// </summary>
-        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        public static global::System.Globalization.CultureInfo Culture {
-            get {
-                return resourceCulture;
-            }
-            set {
-                resourceCulture = value;
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up the localized string shown when the update begins.
-        /// </summary>
-        public static string BeginningUpdate {
-            get {
-                return ResourceManager.GetString("BeginningUpdate", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to Downloading.....
-        /// </summary>
-        public static string Downloading {
-            get {
-                return ResourceManager.GetString("Downloading", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to Finalizing.....
-        /// </summary>
-        public static string Finalizing {
-            get {
-                return ResourceManager.GetString("Finalizing", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to Please Wait.....
-        /// </summary>
-        public static string PleaseWait {
-            get {
-                return ResourceManager.GetString("PleaseWait", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to Preparing To Update.....
-        /// </summary>
-        public static string PreparingToUpdate {
-            get {
-                return ResourceManager.GetString("PreparingToUpdate", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to Printer Busy ... Please Try Again Later.
-        /// </summary>
-        public static string PrinterBusyTryAgain {
-            get {
-                return ResourceManager.GetString("PrinterBusyTryAgain", resourceCulture);
-            }
-        }
-        
+    internal partial class Resources {
         /// <summary>
         ///   Looks up a localized string similar to Printer Already Updated
         /// </summary>
@@ -111,16 +17,6 @@ namespace INK1000.DriverUI.utl.Properties {
             get
             {
                 return ResourceManager.GetString("PrinterUpdated", resourceCulture);
-            }
-        }
-        /// <summary>
-        ///   Looks up a localized string similar to Updating Please Wait.....
-        /// </summary>
-        public static string UpdatingPleaseWait
-        {
-            get
-            {
-                return ResourceManager.GetString("UpdatingPleaseWait", resourceCulture);
             }
         }
         /// <summary>
@@ -145,24 +41,6 @@ namespace INK1000.DriverUI.utl.Properties {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to Timed Out... Try Again.
-        /// </summary>
-        public static string TimedOutTryAgain {
-            get {
-                return ResourceManager.GetString("TimedOutTryAgain", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to Update Complete!!! Disconnect the USB cable... Says &quot;University Just Started&quot;... Plug the USB back in to resume normal operation.
-        /// </summary>
-        public static string UpdateComplete {
-            get {
-                return ResourceManager.GetString("UpdateComplete", resourceCulture);
-            }
-        }
-        
-        /// <summary>
         ///   Looks up a localized string similar to Restricted Port Available
         /// </summary>
         public static string RestrictedPortAvailable
@@ -181,17 +59,6 @@ namespace INK1000.DriverUI.utl.Properties {
             get
             {
                 return ResourceManager.GetString("UserPortAvailable", resourceCulture);
-            }
-        }
-
-        /// <summary>
-        ///   Looks up a localized string similar to Unable to Communicate with Printer
-        /// </summary>
-        public static string UnableCommunicatePrinter
-        {
-            get
-            {
-                return ResourceManager.GetString("UnableCommunicatePrinter", resourceCulture);
             }
         }
     }

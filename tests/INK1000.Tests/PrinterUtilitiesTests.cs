@@ -1,0 +1,250 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using INK1000.DriverUI.dvm;
+using INK1000.DriverUI.utl;
+using INK1000.DriverUI.utl.PrinterControls;
+using INK1000.DriverUI.utl.PrnTools;
+using Xunit;
+
+namespace INK1000.Tests
+{
+    [Collection("UI")]
+    public class PrinterUtilitiesTests
+    {
+        static T Open<T>(string printer, out Form window, Action<PrinterProperties> setUp = null) where T : Control, IPrinterControl, new()
+        {
+            var page = new T();
+            window = Ui.Show(page);
+            var props = new PrinterProperties(printer);
+            setUp?.Invoke(props);
+            Assert.True(page.InitializeView(props));
+            return page;
+        }
+
+        static string Status(Control page) { return Ui.Field<Label>(page, "label_status").Text; }
+
+        [Fact]
+        public void CalibrateSensorsSendsTheJobsAndPollsUntilReady()
+        {
+            string printer = Printers.Add("STATUS:2;ERR:;");
+            Form window;
+            var page = Open<CalibrateSensors>(printer, out window);
+            var tabs = Ui.Field<DevExpress.XtraTab.XtraTabControl>(page, "xtraTabControlCalibrateSensors");
+            Assert.Single(tabs.TabPages);
+            Ui.Click(page, "simpleButtonCalCard");
+            Assert.Equal("Status: Printer Busy... Try Again Later", Status(page));
+            Assert.Empty(Printers.Jobs(printer));
+
+            Printers.Reply(printer, "STATUS:0;ERR:;");
+            Ui.Click(page, "simpleButtonCalCard");
+            Assert.Equal(new[] { "ForceSpotCalibration", "CardSensorCalibration" }, Printers.Jobs(printer).Select(j => j.Split('\n')[2]));
+            Assert.False(Ui.Field<Button>(page, "simpleButtonCalCard").Enabled);
+            Ui.Call(page, "queryTimer_Tick", null, EventArgs.Empty);
+            Assert.StartsWith("Status: Calibration", Status(page));
+            Assert.True(Ui.Field<Button>(page, "simpleButtonCalCard").Enabled);
+
+            Printers.Reply(printer, "STATUS:0;ERR:1;");
+            Ui.Call(page, "queryTimer_Tick", null, EventArgs.Empty);
+            Assert.Contains("Ink", Status(page));
+            Directory.Delete(Path.Combine(Printers.Spool, printer), true);
+            Ui.Click(page, "simpleButtonCalCard");
+            Assert.Contains("Unable", Status(page));
+            page.OnClose(window, EventArgs.Empty);
+            window.Close();
+
+            page = Open<CalibrateSensors>(Printers.Add("STATUS:0;"), out window, p => p.DeviceConfig.LaminationModule2 = true);
+            Assert.Equal(2, Ui.Field<DevExpress.XtraTab.XtraTabControl>(page, "xtraTabControlCalibrateSensors").TabPages.Count);
+            window.Close();
+        }
+
+        [Fact]
+        public void CleanCartridgeSendsItsJobsWhenThePrinterIsReady()
+        {
+            string printer = Printers.Add("STATUS:8;ERR:;");
+            Form window;
+            var page = Open<CleanCartridge>(printer, out window);
+            Ui.Click(page, "btn_cleanCartridge");
+            Assert.Contains("Busy", Status(page));
+            Printers.Reply(printer, "STATUS:0;ERR:;");
+            foreach (string button in new[] { "btn_cleanCartridge", "btn_cleanPlaten", "btn_nozzleCheck" })
+            {
+                Ui.Click(page, button);
+                Assert.False(Ui.Field<Button>(page, "btn_nozzleCheck").Enabled);
+                Ui.Call(page, "queryTimer_Tick", null, EventArgs.Empty);
+                Assert.Contains("Task", Status(page));
+            }
+            Assert.Equal(new[] { "PrintHeadRecovery", "Shutdown", "NozzleTest" }, Printers.Jobs(printer).Select(j => j.Split('\n')[2]));
+            page.OnClose(window, EventArgs.Empty);
+            window.Close();
+        }
+
+        [Fact]
+        public void CleanPrinterSendsTheRollerAndPlatenJobs()
+        {
+            string printer = Printers.Add("STATUS:0;ERR:;");
+            Form window;
+            var page = Open<CleanPrinter>(printer, out window);
+            Ui.Click(page, "button_cleanFeedRoller");
+            Ui.Click(page, "button_cleanPickRoller");
+            Ui.Click(page, "btn_cleanPlaten");
+            string[] jobs = Printers.Jobs(printer);
+            Assert.Equal("FeedRollerCleanReset", jobs[0].Split('\n')[2]);
+            Assert.Equal("CardPickingFeedRollerCleaning", jobs[1].Split('\n')[2]);
+            Assert.Equal(3, jobs.Length);
+            page.OnClose(window, EventArgs.Empty);
+            window.Close();
+        }
+
+        [Fact]
+        public void SelfTestOpensAndPollsThePrinter()
+        {
+            Form window;
+            var page = Open<SelfTest>(Printers.Add("STATUS:0;"), out window);
+            Assert.Empty(Ui.Field<ListBox>(page, "listBox_mechanicalTests").Items);
+            Assert.False(Ui.Field<Button>(page, "button_left").Enabled);
+            Ui.Field<CheckBox>(page, "check_pollPrinter").Checked = true;
+            var timer = Ui.Field<System.Windows.Forms.Timer>(page, "_queryTimer");
+            for (int i = 0; i < 100 && (timer.Interval != 1000 * (int)Ui.Field<NumericUpDown>(page, "spinEdit_pollingInterval").Value); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.True(timer.Enabled);
+            Assert.Equal(1000 * (int)Ui.Field<NumericUpDown>(page, "spinEdit_pollingInterval").Value, timer.Interval);
+            page.OnClose(window, EventArgs.Empty);
+            Assert.False(timer.Enabled);
+            window.Close();
+        }
+
+        /// <summary>A print file as the driver writes it: a header with the layer's vertical position, then the layer's picture.</summary>
+        static byte[] PrnFile(params Color[] pixels)
+        {
+            using (var bmp = new Bitmap(pixels.Length, 2))
+            using (var png = new MemoryStream())
+            {
+                for (int x = 0; x < pixels.Length; x++)
+                    for (int y = 0; y < 2; y++)
+                        bmp.SetPixel(x, y, pixels[x]);
+                bmp.Save(png, ImageFormat.Png);
+                byte[] header = Encoding.ASCII.GetBytes("\x1B%-12345X@PJL JOB\n@PJL SET DATAVERTPOS=0\n");
+                byte[] footer = Encoding.ASCII.GetBytes("\x1B%-12345X@PJL EOJ\n");
+                return header.Concat(png.ToArray()).Concat(footer).ToArray();
+            }
+        }
+
+        [Fact]
+        public void InkEstimatorShowsThePlanesPictureAndCardCount()
+        {
+            string prn = Path.Combine(Printers.Spool, "card.prn");
+            File.WriteAllBytes(prn, PrnFile(Color.Black, Color.Cyan, Color.White, Color.FromArgb(255, 255, 0)));
+            string bad = Path.Combine(Printers.Spool, "bad.prn");
+            File.WriteAllBytes(bad, Encoding.ASCII.GetBytes("@PJL JOB\nno picture\n"));
+            Form window;
+            var page = Open<InkEstimator>(Printers.Add("STATUS:0;"), out window);
+            foreach (string file in new[] { prn, bad })
+            {
+                Ui.WhenShown<Form>(dialog =>
+                {
+                    var name = Controls(dialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle != ComboBoxStyle.DropDownList);
+                    name.Text = file;
+                    Controls(dialog).OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
+                });
+                Ui.Click(page, "button_loadImage");
+                if (file == prn)
+                {
+                    Assert.NotNull(Ui.Field<PictureBox>(page, "pictureBox_printImage").Image);
+                    Assert.False(Ui.Field<Label>(page, "label_noImage").Visible);
+                    Assert.True(int.Parse(Ui.Field<TextBox>(page, "textEdit_cardCount").Text) > 0);
+                }
+            }
+            Assert.True(Ui.Field<Label>(page, "label_noImage").Visible);
+            page.OnClose(window, EventArgs.Empty);
+            window.Close();
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> Controls(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in Controls(c))
+                    yield return d;
+            }
+        }
+
+        [Fact]
+        public void PrintJobPlanesCountTheDropsOfEachInk()
+        {
+            var job = new JobContainer();
+            byte[] prn = PrnFile(Color.Black, Color.Blue, Color.White, Color.FromArgb(255, 255, 0));
+            Assert.Equal(prn.Length - 18, job.processPrnData(prn));
+            var planes = job.GetColorList(1);
+            int purge = InkEstimator.PurgeDropsPerLayer + InkEstimator.PurgeDropsCap + InkEstimator.PurgeDropsUncap;
+            Assert.Equal(new[] { 4 + purge, 4 + purge, 4 + purge }, planes.Select(p => p.DropCount));
+            Assert.Equal(Color.Cyan.ToArgb(), planes[0].Bmp.GetPixel(1, 0).ToArgb());
+            Assert.Equal(Color.White.ToArgb(), planes[2].Bmp.GetPixel(1, 0).ToArgb());
+            Assert.Empty(job.GetColorList(2));
+
+            using (var picture = PrnViewer.CreateCompositeRGB(planes[2].Bmp, planes[1].Bmp, planes[0].Bmp))
+            {
+                Assert.Equal(Color.Black.ToArgb(), picture.GetPixel(0, 0).ToArgb());
+                Assert.Equal(Color.Blue.ToArgb(), picture.GetPixel(1, 0).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), picture.GetPixel(2, 1).ToArgb());
+            }
+            Assert.Equal(new Point(10, 0), PrnViewer.RotatePoint(new Point(0, 10), Point.Empty, 270.0));
+            Assert.Equal(0, new JobContainer().processPrnData(Encoding.ASCII.GetBytes("no picture")));
+        }
+
+        [Fact]
+        public void FirmwareIsSentAndTheStagesFollowThePrinter()
+        {
+            string file = Path.Combine(Printers.Spool, "firmware.bin");
+            File.WriteAllText(file, "FIRMWARE");
+            var update = new UpdateFirmware(Printers.Add("STATUS:2;"));
+            Assert.False(update.doUpdate(file));
+            Assert.Equal("Printer Busy... Try Again Later", update.FirmwareUpdateStageDisplay);
+            update = new UpdateFirmware("no such printer");
+            Assert.False(update.doUpdate(file));
+            Assert.Equal("Unable To Communicate With The Printer..", update.FirmwareUpdateStageDisplay);
+
+            string printer = Printers.Add("STATUS:0;");
+            update = new UpdateFirmware(printer);
+            bool result = false;
+            var run = new Thread(() => result = update.doUpdate(file));
+            run.Start();
+            while (!update.Updating) Thread.Sleep(10);
+            Assert.Equal(new[] { "FIRMWARE" }, Printers.Jobs(printer));
+            Printers.Reply(printer, "STATUS:7;");
+            string seen = "";
+            while (update.Updating)
+            {
+                string stage = update.FirmwareUpdateStageDisplay;
+                if (!seen.EndsWith(stage + "|"))
+                    seen += stage + "|";
+                if (stage == "Updating...Please Wait....") Printers.Reply(printer, "STATUS:2;");
+                if (stage == "Finalizing....") Printers.Reply(printer, "STATUS:0;");
+                Thread.Sleep(100);
+            }
+            run.Join();
+            Assert.True(result);
+            Assert.Equal("Beginning Update|Updating...Please Wait....|Finalizing....|Update Complete|", seen + update.FirmwareUpdateStageDisplay + "|");
+            Assert.True(update.Elapsed.Second > 0 || update.Elapsed.Minute > 0);
+        }
+
+        [Fact]
+        public void LibraryThatIsNotEmbeddedResolvesToNullOnce()
+        {
+            var args = new ResolveEventArgs("NotEmbeddedInUtl, Version=1.0.0.0, Culture=neutral, PublicKeyToken=null");
+            Assert.Null(INK1000.DriverUI.utl.EmbeddedAssemblyLoader.FindAssembly(null, args));
+            var cache = (System.Collections.Generic.Dictionary<string, System.Reflection.Assembly>)typeof(INK1000.DriverUI.utl.EmbeddedAssemblyLoader)
+                .GetField("_libs", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            Assert.True(cache.ContainsKey("NotEmbeddedInUtl"));
+        }
+    }
+}
