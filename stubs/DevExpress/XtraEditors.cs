@@ -2,6 +2,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using System.Linq;
 using DevExpress.Utils;
 
 namespace DevExpress.XtraEditors
@@ -32,6 +33,7 @@ namespace DevExpress.XtraEditors
 
     public class SimpleButton : Button
     {
+        public Controls.BorderStyles ButtonStyle { get; set; }
     }
 
     public class XtraUserControl : UserControl
@@ -46,6 +48,20 @@ namespace DevExpress.XtraEditors
 
     public class PanelControl : Panel, ISupportInitialize
     {
+        public PanelControl()
+        {
+            Appearance = new AppearanceObject(this);
+        }
+
+        public AppearanceObject Appearance { get; }
+
+        /// <summary>NoBorder draws none, the others a single line.</summary>
+        public new Controls.BorderStyles BorderStyle
+        {
+            get { return base.BorderStyle == System.Windows.Forms.BorderStyle.None ? DevExpress.XtraEditors.Controls.BorderStyles.NoBorder : DevExpress.XtraEditors.Controls.BorderStyles.Simple; }
+            set { base.BorderStyle = value == DevExpress.XtraEditors.Controls.BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
+        }
+
         public void BeginInit() { }
         public void EndInit() { }
     }
@@ -57,6 +73,69 @@ namespace DevExpress.XtraEditors
         {
             ForeColor = System.Drawing.Color.Blue;
             Cursor = Cursors.Hand;
+        }
+    }
+
+    public class CheckedListBoxControl : CheckedListBox, ISupportInitialize
+    {
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+
+    /// <summary>A picture; its settings are kept in Properties.</summary>
+    public class PictureEdit : PictureBox
+    {
+        public PictureEdit()
+        {
+            SizeMode = PictureBoxSizeMode.Zoom;
+            Properties = new Repository.RepositoryItemPictureEdit(this);
+        }
+
+        public Repository.RepositoryItemPictureEdit Properties { get; }
+
+        public object EditValue { get { return Image; } set { Image = value as System.Drawing.Image; } }
+    }
+
+    /// <summary>
+    /// A drop-down list of items, each a description with a value. A change of the selected
+    /// value raises EditValueChanging with the old and new values; a cancelled change is undone.
+    /// </summary>
+    public class ImageComboBoxEdit : ComboBox
+    {
+        object _editValue;
+        bool _reverting;
+
+        public ImageComboBoxEdit()
+        {
+            DropDownStyle = ComboBoxStyle.DropDownList;
+            Properties = new Repository.RepositoryItemImageComboBox(this);
+        }
+
+        public Repository.RepositoryItemImageComboBox Properties { get; }
+
+        public object EditValue { get { return _editValue; } }
+
+        public event Controls.ChangingEventHandler EditValueChanging;
+
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            if (_reverting)
+                return;
+            object newValue = (SelectedItem as Controls.ComboBoxItem)?.Value;
+            if (!Equals(newValue, _editValue))
+            {
+                var args = new Controls.ChangingEventArgs(_editValue, newValue);
+                EditValueChanging?.Invoke(this, args);
+                if (args.Cancel)
+                {
+                    _reverting = true;
+                    SelectedItem = Properties.Items.FirstOrDefault(x => Equals(((Controls.ComboBoxItem)x).Value, _editValue));
+                    _reverting = false;
+                    return;
+                }
+                _editValue = newValue;
+            }
+            base.OnSelectedIndexChanged(e);
         }
     }
 
@@ -81,6 +160,12 @@ namespace DevExpress.XtraEditors
         }
 
         public Repository.RepositoryItemSpinEdit Properties { get; }
+
+        public event EventHandler EditValueChanged
+        {
+            add { ValueChanged += value; }
+            remove { ValueChanged -= value; }
+        }
     }
 
     /// <summary>A link showing its text; a click raises OpenLink with the text.</summary>
@@ -121,9 +206,63 @@ namespace DevExpress.XtraEditors.Controls
 
     public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
 
+    public enum ButtonPredefines { Glyph, Close, Right, Left, Up, Down, Ellipsis, Combo, SpinUp, SpinDown, SpinRight, SpinLeft, OK, Delete, Undo, Redo, Plus, Minus, Separator, DropDown, Clear, Search }
+
     public class EditorButton
     {
+        public EditorButton() { }
+
+        public EditorButton(ButtonPredefines kind)
+        {
+            Kind = kind;
+        }
+
+        public ButtonPredefines Kind { get; set; }
     }
+
+    /// <summary>An item of a combo box: what it shows and the value it stands for.</summary>
+    public class ComboBoxItem
+    {
+        public ComboBoxItem(object value)
+        {
+            Value = value;
+        }
+
+        public object Value { get; set; }
+    }
+
+    public class ImageComboBoxItem : ComboBoxItem
+    {
+        public ImageComboBoxItem(string description, object value) : this(description, value, -1) { }
+
+        public ImageComboBoxItem(string description, object value, int imageIndex) : base(value)
+        {
+            Description = description;
+            ImageIndex = imageIndex;
+        }
+
+        public string Description { get; set; }
+        public int ImageIndex { get; set; }
+
+        public override string ToString()
+        {
+            return Description;
+        }
+    }
+
+    public class ChangingEventArgs : System.ComponentModel.CancelEventArgs
+    {
+        public ChangingEventArgs(object oldValue, object newValue)
+        {
+            OldValue = oldValue;
+            NewValue = newValue;
+        }
+
+        public object OldValue { get; }
+        public object NewValue { get; set; }
+    }
+
+    public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
 
     public class OpenLinkEventArgs : EventArgs
     {
@@ -171,6 +310,7 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItemSpinEdit(NumericUpDown owner)
         {
             _owner = owner;
+            DisplayFormat = new FormatInfo(owner);
         }
 
         public System.Collections.Generic.List<Controls.EditorButton> Buttons { get; } = new System.Collections.Generic.List<Controls.EditorButton>();
@@ -178,6 +318,80 @@ namespace DevExpress.XtraEditors.Repository
         public decimal MinValue { get { return _owner.Minimum; } set { _owner.Minimum = value; } }
         public decimal MaxValue { get { return _owner.Maximum; } set { _owner.Maximum = value; } }
         public Controls.TextEditStyles TextEditStyle { get; set; }
+        public decimal Increment { get { return _owner.Increment; } set { _owner.Increment = value; } }
+        public int MaxLength { get; set; }
+
+        /// <summary>The places after the point follow the format, as "#0.0" shows one.</summary>
+        public FormatInfo DisplayFormat { get; }
+
+        public class FormatInfo
+        {
+            readonly NumericUpDown _owner;
+
+            public FormatInfo(NumericUpDown owner)
+            {
+                _owner = owner;
+            }
+
+            public string FormatString
+            {
+                get { return "#0." + new string('0', _owner.DecimalPlaces); }
+                set { int point = value.IndexOf('.'); _owner.DecimalPlaces = point < 0 ? 0 : value.Length - point - 1; }
+            }
+        }
+    }
+
+    public class RepositoryItemPictureEdit : ISupportInitialize
+    {
+        public RepositoryItemPictureEdit(Control owner)
+        {
+            Appearance = new AppearanceObject(owner);
+        }
+
+        public AppearanceObject Appearance { get; }
+        public Controls.BorderStyles BorderStyle { get; set; }
+
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+
+    public class RepositoryItemImageComboBox : RepositoryItemTextEdit
+    {
+        public RepositoryItemImageComboBox(ComboBox owner)
+        {
+            Items = new ImageComboBoxItemCollection(owner);
+        }
+
+        public ImageComboBoxItemCollection Items { get; }
+        public bool AutoHeight { get; set; }
+        public System.Collections.Generic.List<Controls.EditorButton> Buttons { get; } = new System.Collections.Generic.List<Controls.EditorButton>();
+        public ImageCollection LargeImages { get; set; }
+    }
+
+    /// <summary>The items of an image combo box, kept in the combo box's own list.</summary>
+    public class ImageComboBoxItemCollection : System.Collections.Generic.IEnumerable<object>
+    {
+        readonly ComboBox _owner;
+
+        public ImageComboBoxItemCollection(ComboBox owner)
+        {
+            _owner = owner;
+        }
+
+        public void Add(Controls.ImageComboBoxItem item)
+        {
+            _owner.Items.Add(item);
+        }
+
+        public System.Collections.Generic.IEnumerator<object> GetEnumerator()
+        {
+            return _owner.Items.Cast<object>().GetEnumerator();
+        }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
     }
 
     public class RepositoryItemHyperLinkEdit : RepositoryItemTextEdit

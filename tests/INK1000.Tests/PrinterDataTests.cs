@@ -33,7 +33,7 @@ namespace INK1000.Tests
             Assert.True(props.RipConfig.GetPropValue(RipProps.DevOptLayerCount, ref table));
             Assert.Equal("HIDUltraCard,4,5,6", table);
             Assert.True(props.RipConfig.GetDefaultValue(RipProps.LayerCount, ref defaultTable));
-            Assert.StartsWith("HIDUltraCardPremium,1,2,3;", defaultTable);
+            Assert.StartsWith("HIDUltraCardPremium,4,6,8;", defaultTable);
         }
 
         [Fact]

@@ -1,0 +1,210 @@
+using System;
+using System.ComponentModel;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using INK1000.DriverUI.dvm;
+using INK1000.DriverUI.frm.PrinterControls;
+using INK1000.DriverUI.utl.PrinterControls;
+
+namespace INK1000.DriverUI.frm
+{
+    /// <summary>
+    /// The driver UI's window for one printer. The printer setup (the backstage view of
+    /// BasicSetup) lies over the advanced setup; the tool bar opens the setup, each printer
+    /// utility in a window of its own, and the firmware update. The printer driver shows it
+    /// modally and keeps the settings when it closes with OK.
+    /// </summary>
+    public class MainForm : XtraForm
+    {
+        /// <summary>The views the pages ask the window to show or refresh.</summary>
+        public enum PrinterControl
+        {
+            BackButton,
+            PrinterSetup,
+            AdvancedSetup,
+            CalibrateSensors,
+            CleanCartridge,
+            CleanPrinter,
+            SelfTest,
+            InkEstimator,
+            UpdateFirmware
+        }
+
+        readonly PrinterProperties _printerProps;
+        readonly BasicSetup _basicSetup;
+        readonly AdvancedSetup _advancedSetup;
+        UpdateFirmware _firmwareUpdate;
+        Thread _firmwareThread;
+
+        /// <summary>The ribbon's orientation and card menus; the printer setup shows their super tips.</summary>
+        public BarSubItem barSubItem_orientation;
+        public BarSubItem barSubItem_card;
+        ToolStrip toolStrip_main;
+        Panel panel_view;
+        StatusStrip statusStrip_main;
+        ToolStripStatusLabel label_firmware;
+        System.Windows.Forms.Timer timer_firmware;
+
+        /// <summary>Raised when the rich text of a page changes.</summary>
+        public event EventHandler OnRtfTextChanged;
+
+        public MainForm(PrinterProperties printerProps)
+        {
+            _printerProps = printerProps;
+            InitializeComponent();
+            Text = Text + " - " + printerProps.PrinterName;
+
+            _advancedSetup = new AdvancedSetup(this) { Dock = DockStyle.Fill };
+            _basicSetup = new BasicSetup(this, printerProps) { Dock = DockStyle.Fill };
+            panel_view.Controls.Add(_advancedSetup);
+            panel_view.Controls.Add(_basicSetup);
+            _basicSetup.BringToFront();
+            // Closing the backstage view uncovers the advanced setup.
+            _basicSetup.backstageView_mainForm.VisibleChanged += (s, e) => _basicSetup.Visible = _basicSetup.backstageView_mainForm.Visible;
+            _advancedSetup.InitializeView(printerProps);
+            FormClosed += _advancedSetup.OnClose;
+        }
+
+        public void RtfTextChangedHandler(object sender, EventArgs e)
+        {
+            OnRtfTextChanged?.Invoke(sender, e);
+        }
+
+        public void UpdateView(PrinterControl control)
+        {
+            switch (control)
+            {
+                case PrinterControl.BackButton:
+                case PrinterControl.AdvancedSetup:
+                    _advancedSetup.InitializeView(_printerProps);
+                    break;
+                case PrinterControl.PrinterSetup:
+                    _advancedSetup.InitializeView(_printerProps);
+                    _basicSetup.Visible = true;
+                    _basicSetup.backstageView_mainForm.Visible = true;
+                    break;
+                case PrinterControl.CalibrateSensors:
+                    ShowPage(new CalibrateSensors(), toolStripButton_calibrateSensors.Text);
+                    break;
+                case PrinterControl.CleanCartridge:
+                    ShowPage(new CleanCartridge(), toolStripButton_cleanCartridge.Text);
+                    break;
+                case PrinterControl.CleanPrinter:
+                    ShowPage(new CleanPrinter(), toolStripButton_cleanPrinter.Text);
+                    break;
+                case PrinterControl.SelfTest:
+                    ShowPage(new SelfTest(), toolStripButton_selfTest.Text);
+                    break;
+                case PrinterControl.InkEstimator:
+                    ShowPage(new InkEstimator(), toolStripButton_inkEstimator.Text);
+                    break;
+                case PrinterControl.UpdateFirmware:
+                    StartFirmwareUpdate();
+                    break;
+            }
+        }
+
+        /// <summary>Shows a page in a window of its own until the user closes it.</summary>
+        void ShowPage(Control page, string title)
+        {
+            using (var window = new XtraForm { Text = title + " - " + _printerProps.PrinterName, StartPosition = FormStartPosition.CenterParent })
+            {
+                window.ClientSize = page.Size;
+                page.Dock = DockStyle.Fill;
+                window.Controls.Add(page);
+                var printerControl = (IPrinterControl)page;
+                printerControl.InitializeView(_printerProps);
+                window.FormClosed += printerControl.OnClose;
+                window.ShowDialog(this);
+            }
+        }
+
+        /// <summary>Sends the chosen firmware file to the printer and shows the update's stages until it ends.</summary>
+        void StartFirmwareUpdate()
+        {
+            string file;
+            using (var dialog = new OpenFileDialog { Filter = resources.GetString("firmwareFilter"), RestoreDirectory = true })
+            {
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                    return;
+                file = dialog.FileName;
+            }
+            toolStripButton_updateFirmware.Enabled = false;
+            _firmwareUpdate = new UpdateFirmware(_printerProps.PrinterName);
+            _firmwareThread = new Thread(() => _firmwareUpdate.doUpdate(file)) { IsBackground = true };
+            _firmwareThread.Start();
+            timer_firmware.Start();
+        }
+
+        void timer_firmware_Tick(object sender, EventArgs e)
+        {
+            label_firmware.Text = _firmwareUpdate.FirmwareUpdateStageDisplay;
+            if (_firmwareUpdate.Updating)
+                label_firmware.Text += " " + _firmwareUpdate.Elapsed.ToString("HH:mm:ss");
+            else if (!_firmwareThread.IsAlive)
+            {
+                timer_firmware.Stop();
+                toolStripButton_updateFirmware.Enabled = true;
+            }
+        }
+
+        ComponentResourceManager resources;
+        ToolStripButton toolStripButton_printSetup;
+        ToolStripButton toolStripButton_calibrateSensors;
+        ToolStripButton toolStripButton_cleanCartridge;
+        ToolStripButton toolStripButton_cleanPrinter;
+        ToolStripButton toolStripButton_selfTest;
+        ToolStripButton toolStripButton_inkEstimator;
+        ToolStripButton toolStripButton_updateFirmware;
+
+        ToolStripButton AddButton(string name, PrinterControl control)
+        {
+            var button = new ToolStripButton { Name = name };
+            resources.ApplyResources(button, name);
+            button.Click += (s, e) => UpdateView(control);
+            toolStrip_main.Items.Add(button);
+            return button;
+        }
+
+        static BarSubItem BarSubItem(ComponentResourceManager resources, string name)
+        {
+            var item = new BarSubItem { Caption = resources.GetString(name + ".Caption") };
+            item.SuperTip.Items.Add(new ToolTipTitleItem { Text = resources.GetString(name + ".SuperTip.Title") });
+            item.SuperTip.Items.Add(new ToolTipItem { Text = resources.GetString(name + ".SuperTip.Text") });
+            return item;
+        }
+
+        void InitializeComponent()
+        {
+            resources = new ComponentResourceManager(typeof(MainForm));
+            barSubItem_orientation = BarSubItem(resources, "barSubItem_orientation");
+            barSubItem_card = BarSubItem(resources, "barSubItem_card");
+            toolStrip_main = new ToolStrip { Name = "toolStrip_main" };
+            panel_view = new Panel { Name = "panel_view", Dock = DockStyle.Fill };
+            statusStrip_main = new StatusStrip { Name = "statusStrip_main" };
+            label_firmware = new ToolStripStatusLabel { Name = "label_firmware" };
+            timer_firmware = new System.Windows.Forms.Timer { Interval = 500 };
+            timer_firmware.Tick += timer_firmware_Tick;
+            SuspendLayout();
+            toolStripButton_printSetup = AddButton("toolStripButton_printSetup", PrinterControl.PrinterSetup);
+            toolStrip_main.Items.Add(new ToolStripSeparator());
+            toolStripButton_calibrateSensors = AddButton("toolStripButton_calibrateSensors", PrinterControl.CalibrateSensors);
+            toolStripButton_cleanCartridge = AddButton("toolStripButton_cleanCartridge", PrinterControl.CleanCartridge);
+            toolStripButton_cleanPrinter = AddButton("toolStripButton_cleanPrinter", PrinterControl.CleanPrinter);
+            toolStripButton_selfTest = AddButton("toolStripButton_selfTest", PrinterControl.SelfTest);
+            toolStripButton_inkEstimator = AddButton("toolStripButton_inkEstimator", PrinterControl.InkEstimator);
+            toolStripButton_updateFirmware = AddButton("toolStripButton_updateFirmware", PrinterControl.UpdateFirmware);
+            statusStrip_main.Items.Add(label_firmware);
+            Controls.Add(panel_view);
+            Controls.Add(toolStrip_main);
+            Controls.Add(statusStrip_main);
+            resources.ApplyResources(this, "$this");
+            Name = "MainForm";
+            ResumeLayout(false);
+            PerformLayout();
+        }
+    }
+}
