@@ -223,6 +223,7 @@ namespace INK1000.DriverUI.frm.PrinterControls
             resources.ApplyResources(this.checkEdit_lam, "checkEdit_lam");
             this.checkEdit_lam.Name = "checkEdit_lam";
             this.checkEdit_lam.Properties.Caption = resources.GetString("checkEdit_lam.Properties.Caption");
+            this.checkEdit_lam.CheckedChanged += new System.EventHandler(this.checkEdit_lam_CheckedChanged);
             // 
             // checkEdit_smartCard
             // 
@@ -230,6 +231,7 @@ namespace INK1000.DriverUI.frm.PrinterControls
             this.checkEdit_smartCard.Name = "checkEdit_smartCard";
             this.checkEdit_smartCard.Properties.AutoWidth = true;
             this.checkEdit_smartCard.Properties.Caption = resources.GetString("checkEdit_smartCard.Properties.Caption");
+            this.checkEdit_smartCard.CheckedChanged += new System.EventHandler(this.checkEdit_smartCard_CheckedChanged);
             // 
             // checkEdit_flattener
             // 
@@ -237,6 +239,7 @@ namespace INK1000.DriverUI.frm.PrinterControls
             this.checkEdit_flattener.Name = "checkEdit_flattener";
             this.checkEdit_flattener.Properties.AutoWidth = true;
             this.checkEdit_flattener.Properties.Caption = resources.GetString("checkEdit_flattener.Properties.Caption");
+            this.checkEdit_flattener.CheckedChanged += new System.EventHandler(this.checkEdit_flattener_CheckedChanged);
             // 
             // checkEdit_flipper
             // 
@@ -244,6 +247,7 @@ namespace INK1000.DriverUI.frm.PrinterControls
             this.checkEdit_flipper.Name = "checkEdit_flipper";
             this.checkEdit_flipper.Properties.AutoWidth = true;
             this.checkEdit_flipper.Properties.Caption = resources.GetString("checkEdit_flipper.Properties.Caption");
+            this.checkEdit_flipper.CheckedChanged += new System.EventHandler(this.checkEdit_flipper_CheckedChanged);
             // 
             // checkEdit_mag
             // 
@@ -251,6 +255,7 @@ namespace INK1000.DriverUI.frm.PrinterControls
             this.checkEdit_mag.Name = "checkEdit_mag";
             this.checkEdit_mag.Properties.AutoWidth = true;
             this.checkEdit_mag.Properties.Caption = resources.GetString("checkEdit_mag.Properties.Caption");
+            this.checkEdit_mag.CheckedChanged += new System.EventHandler(this.checkEdit_mag_CheckedChanged);
             // 
             // richEdit_details
             // 

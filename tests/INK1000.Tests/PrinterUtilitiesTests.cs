@@ -149,12 +149,7 @@ namespace INK1000.Tests
             var page = Open<InkEstimator>(Printers.Add("STATUS:0;"), out window);
             foreach (string file in new[] { prn, bad })
             {
-                Ui.WhenShown<Form>(dialog =>
-                {
-                    var name = Controls(dialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle != ComboBoxStyle.DropDownList);
-                    name.Text = file;
-                    Controls(dialog).OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
-                });
+                Ui.ChooseFile(file);
                 Ui.Click(page, "button_loadImage");
                 if (file == prn)
                 {
@@ -166,16 +161,6 @@ namespace INK1000.Tests
             Assert.True(Ui.Field<Label>(page, "label_noImage").Visible);
             page.OnClose(window, EventArgs.Empty);
             window.Close();
-        }
-
-        static System.Collections.Generic.IEnumerable<Control> Controls(Control parent)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                yield return c;
-                foreach (Control d in Controls(c))
-                    yield return d;
-            }
         }
 
         [Fact]

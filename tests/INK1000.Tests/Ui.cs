@@ -51,6 +51,27 @@ namespace INK1000.Tests
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
         }
 
+        /// <summary>The control and all the controls inside it.</summary>
+        public static System.Collections.Generic.IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in All(c))
+                    yield return d;
+            }
+        }
+
+        /// <summary>Answers a file dialog with the file.</summary>
+        public static void ChooseFile(string file)
+        {
+            WhenShown<Form>(dialog =>
+            {
+                All(dialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle != ComboBoxStyle.DropDownList).Text = file;
+                All(dialog).OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
+            });
+        }
+
         public static void Click(object owner, string button)
         {
             Field<Button>(owner, button).PerformClick();
