@@ -30,7 +30,8 @@ namespace INK1000.DriverUI.frm
             CleanPrinter,
             SelfTest,
             InkEstimator,
-            UpdateFirmware
+            UpdateFirmware,
+            TestPrint
         }
 
         readonly PrinterProperties _printerProps;
@@ -104,12 +105,21 @@ namespace INK1000.DriverUI.frm
                 case PrinterControl.UpdateFirmware:
                     StartFirmwareUpdate();
                     break;
+                case PrinterControl.TestPrint:
+                    ShowPage(new INK1000.DriverUI.tst.PrinterControls.TestPrint(), toolStripButton_testPrint.Text);
+                    break;
             }
         }
 
-        /// <summary>Shows a page in a window of its own until the user closes it.</summary>
+        /// <summary>Shows a page (a form too, borderless) in a window of its own until the user closes it.</summary>
         void ShowPage(Control page, string title)
         {
+            if (page is Form form)
+            {
+                form.TopLevel = false;
+                form.FormBorderStyle = FormBorderStyle.None;
+                form.Visible = true;
+            }
             using (var window = new XtraForm { Text = title + " - " + _printerProps.PrinterName, StartPosition = FormStartPosition.CenterParent })
             {
                 window.ClientSize = page.Size;
@@ -159,6 +169,7 @@ namespace INK1000.DriverUI.frm
         ToolStripButton toolStripButton_selfTest;
         ToolStripButton toolStripButton_inkEstimator;
         ToolStripButton toolStripButton_updateFirmware;
+        ToolStripButton toolStripButton_testPrint;
 
         ToolStripButton AddButton(string name, PrinterControl control)
         {
@@ -197,6 +208,7 @@ namespace INK1000.DriverUI.frm
             toolStripButton_selfTest = AddButton("toolStripButton_selfTest", PrinterControl.SelfTest);
             toolStripButton_inkEstimator = AddButton("toolStripButton_inkEstimator", PrinterControl.InkEstimator);
             toolStripButton_updateFirmware = AddButton("toolStripButton_updateFirmware", PrinterControl.UpdateFirmware);
+            toolStripButton_testPrint = AddButton("toolStripButton_testPrint", PrinterControl.TestPrint);
             statusStrip_main.Items.Add(label_firmware);
             Controls.Add(panel_view);
             Controls.Add(toolStrip_main);

@@ -38,6 +38,7 @@ namespace DevExpress.XtraBars.Ribbon
     public class ImageOptions
     {
         public ItemImages ItemNormal { get; } = new ItemImages();
+        public Image LargeImage { get; set; }
 
         public class ItemImages
         {

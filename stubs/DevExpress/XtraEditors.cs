@@ -94,6 +94,12 @@ namespace DevExpress.XtraEditors
         public Repository.RepositoryItemPictureEdit Properties { get; }
 
         public object EditValue { get { return Image; } set { Image = value as System.Drawing.Image; } }
+
+        public new Controls.BorderStyles BorderStyle
+        {
+            get { return base.BorderStyle == System.Windows.Forms.BorderStyle.None ? DevExpress.XtraEditors.Controls.BorderStyles.NoBorder : DevExpress.XtraEditors.Controls.BorderStyles.Simple; }
+            set { base.BorderStyle = value == DevExpress.XtraEditors.Controls.BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
+        }
     }
 
     /// <summary>
@@ -206,6 +212,12 @@ namespace DevExpress.XtraEditors.Controls
 
     public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
 
+    public enum PictureSizeMode { Clip, Stretch, Zoom, StretchHorizontal, StretchVertical, Squeeze }
+
+    public enum PictureStoreMode { Default, Image, ByteArray }
+
+    public enum StyleIndeterminate { Unchecked, Checked, Inactive, InactiveChecked }
+
     public enum ButtonPredefines { Glyph, Close, Right, Left, Up, Down, Ellipsis, Combo, SpinUp, SpinDown, SpinRight, SpinLeft, OK, Delete, Undo, Redo, Plus, Minus, Separator, DropDown, Clear, Search }
 
     public class EditorButton
@@ -295,17 +307,95 @@ namespace DevExpress.XtraEditors.Mask
 
 namespace DevExpress.XtraEditors.Repository
 {
-    public class RepositoryItemTextEdit : ISupportInitialize
+    /// <summary>
+    /// The settings of an editor. A ribbon's edit item asks its repository item for an editor
+    /// control and reads and writes the value through it.
+    /// </summary>
+    public class RepositoryItem : Component, ISupportInitialize
     {
-        public Mask.MaskProperties Mask { get; } = new Mask.MaskProperties();
+        readonly System.Collections.Generic.List<Control> _editors = new System.Collections.Generic.List<Control>();
+        bool _enabled = true;
+
+        public string Name { get; set; }
+
+        public bool Enabled
+        {
+            get { return _enabled; }
+            set { _enabled = value; _editors.ForEach(e => e.Enabled = value); }
+        }
+
+        public Control CreateEditor()
+        {
+            Control editor = NewEditor();
+            editor.Enabled = _enabled;
+            _editors.Add(editor);
+            return editor;
+        }
+
+        protected virtual Control NewEditor() { return new TextBox(); }
+        public virtual object GetValue(Control editor) { return editor.Text; }
+        public virtual void SetValue(Control editor, object value) { editor.Text = Convert.ToString(value); }
+        public virtual void ValueChanged(Control editor, Action changed) { editor.TextChanged += (s, e) => changed(); }
 
         public void BeginInit() { }
         public void EndInit() { }
     }
 
+    public class RepositoryItemTextEdit : RepositoryItem
+    {
+        public Mask.MaskProperties Mask { get; } = new Mask.MaskProperties();
+        public System.Collections.Generic.List<Controls.EditorButton> Buttons { get; } = new System.Collections.Generic.List<Controls.EditorButton>();
+    }
+
+    /// <summary>A colour, chosen with the colour dialog; the button shows it.</summary>
+    public class RepositoryItemColorEdit : RepositoryItemTextEdit
+    {
+        protected override Control NewEditor()
+        {
+            var button = new Button { Width = 60 };
+            button.Click += (s, e) =>
+            {
+                using (var dialog = new ColorDialog { Color = button.BackColor })
+                    if (dialog.ShowDialog() == DialogResult.OK)
+                        button.BackColor = dialog.Color;
+            };
+            return button;
+        }
+
+        public override object GetValue(Control editor) { return editor.BackColor; }
+        public override void SetValue(Control editor, object value) { editor.BackColor = (System.Drawing.Color)value; }
+        public override void ValueChanged(Control editor, Action changed) { editor.BackColorChanged += (s, e) => changed(); }
+    }
+
+    /// <summary>A font family's name, chosen from the installed ones.</summary>
+    public class RepositoryItemFontEdit : RepositoryItemTextEdit
+    {
+        protected override Control NewEditor()
+        {
+            var box = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 140 };
+            box.Items.AddRange(System.Drawing.FontFamily.Families.Select(f => (object)f.Name).ToArray());
+            return box;
+        }
+
+        public override object GetValue(Control editor) { return ((ComboBox)editor).SelectedItem; }
+
+        public override void SetValue(Control editor, object value)
+        {
+            var box = (ComboBox)editor;
+            if (!box.Items.Contains(value))
+                box.Items.Add(value);
+            box.SelectedItem = value;
+        }
+
+        public override void ValueChanged(Control editor, Action changed) { ((ComboBox)editor).SelectedIndexChanged += (s, e) => changed(); }
+    }
+
+    /// <summary>A number; detached from a SpinEdit, its settings go to each editor it makes.</summary>
     public class RepositoryItemSpinEdit : RepositoryItemTextEdit
     {
         readonly NumericUpDown _owner;
+
+        public RepositoryItemSpinEdit() : this(new NumericUpDown()) { }
 
         public RepositoryItemSpinEdit(NumericUpDown owner)
         {
@@ -313,7 +403,19 @@ namespace DevExpress.XtraEditors.Repository
             DisplayFormat = new FormatInfo(owner);
         }
 
-        public System.Collections.Generic.List<Controls.EditorButton> Buttons { get; } = new System.Collections.Generic.List<Controls.EditorButton>();
+        public event EventHandler EditValueChanged;
+
+        protected override Control NewEditor()
+        {
+            var editor = new SpinEdit { Minimum = _owner.Minimum, Maximum = _owner.Maximum, DecimalPlaces = _owner.DecimalPlaces, Increment = _owner.Increment, Width = 60 };
+            editor.ValueChanged += (s, e) => EditValueChanged?.Invoke(s, e);
+            return editor;
+        }
+
+        public override object GetValue(Control editor) { return ((NumericUpDown)editor).Value; }
+        public override void SetValue(Control editor, object value) { ((NumericUpDown)editor).Value = Convert.ToDecimal(value); }
+        public override void ValueChanged(Control editor, Action changed) { ((NumericUpDown)editor).ValueChanged += (s, e) => changed(); }
+
         public bool IsFloatValue { get { return _owner.DecimalPlaces > 0; } set { _owner.DecimalPlaces = value ? 2 : 0; } }
         public decimal MinValue { get { return _owner.Minimum; } set { _owner.Minimum = value; } }
         public decimal MaxValue { get { return _owner.Maximum; } set { _owner.Maximum = value; } }
@@ -343,13 +445,26 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemPictureEdit : ISupportInitialize
     {
-        public RepositoryItemPictureEdit(Control owner)
+        readonly PictureBox _owner;
+
+        public RepositoryItemPictureEdit(PictureBox owner)
         {
+            _owner = owner;
             Appearance = new AppearanceObject(owner);
         }
 
         public AppearanceObject Appearance { get; }
         public Controls.BorderStyles BorderStyle { get; set; }
+        public bool AllowFocused { get; set; }
+        public string NullText { get; set; }
+        public bool ShowMenu { get; set; }
+        public Controls.PictureStoreMode PictureStoreMode { get; set; }
+
+        public Controls.PictureSizeMode SizeMode
+        {
+            get { return _owner.SizeMode == PictureBoxSizeMode.Zoom ? Controls.PictureSizeMode.Zoom : _owner.SizeMode == PictureBoxSizeMode.StretchImage ? Controls.PictureSizeMode.Stretch : Controls.PictureSizeMode.Clip; }
+            set { _owner.SizeMode = value == Controls.PictureSizeMode.Zoom ? PictureBoxSizeMode.Zoom : value == Controls.PictureSizeMode.Stretch ? PictureBoxSizeMode.StretchImage : PictureBoxSizeMode.Normal; }
+        }
 
         public void BeginInit() { }
         public void EndInit() { }
@@ -364,7 +479,6 @@ namespace DevExpress.XtraEditors.Repository
 
         public ImageComboBoxItemCollection Items { get; }
         public bool AutoHeight { get; set; }
-        public System.Collections.Generic.List<Controls.EditorButton> Buttons { get; } = new System.Collections.Generic.List<Controls.EditorButton>();
         public ImageCollection LargeImages { get; set; }
     }
 
@@ -409,15 +523,34 @@ namespace DevExpress.XtraEditors.Repository
         public string NullValuePrompt { get; set; }
     }
 
-    public class RepositoryItemCheckEdit : ISupportInitialize
+    /// <summary>A check box's settings; detached from a CheckEdit, it makes check boxes for the ribbon.</summary>
+    public class RepositoryItemCheckEdit : RepositoryItem
     {
         readonly CheckBox _owner;
+
+        public RepositoryItemCheckEdit() : this(new CheckBox()) { }
 
         public RepositoryItemCheckEdit(CheckBox owner)
         {
             _owner = owner;
             Appearance = new AppearanceObject(owner);
         }
+
+        public Controls.StyleIndeterminate NullStyle { get; set; }
+
+        /// <summary>Raised by the check boxes made for the ribbon, with the check box as sender.</summary>
+        public event EventHandler CheckStateChanged;
+
+        protected override Control NewEditor()
+        {
+            var editor = new CheckEdit();
+            editor.CheckedChanged += (s, e) => CheckStateChanged?.Invoke(s, e);
+            return editor;
+        }
+
+        public override object GetValue(Control editor) { return ((CheckBox)editor).Checked; }
+        public override void SetValue(Control editor, object value) { ((CheckBox)editor).Checked = value is bool && (bool)value; }
+        public override void ValueChanged(Control editor, Action changed) { ((CheckBox)editor).CheckedChanged += (s, e) => changed(); }
 
         public string Caption { get { return _owner.Text; } set { _owner.Text = value; } }
         public bool AutoWidth { get { return _owner.AutoSize; } set { _owner.AutoSize = value; } }
@@ -429,8 +562,5 @@ namespace DevExpress.XtraEditors.Repository
             get { return _owner.CheckAlign == System.Drawing.ContentAlignment.MiddleRight ? HorzAlignment.Far : HorzAlignment.Near; }
             set { _owner.CheckAlign = value == HorzAlignment.Far ? System.Drawing.ContentAlignment.MiddleRight : System.Drawing.ContentAlignment.MiddleLeft; }
         }
-
-        public void BeginInit() { }
-        public void EndInit() { }
     }
 }
