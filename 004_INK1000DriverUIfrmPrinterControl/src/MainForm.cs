@@ -111,20 +111,21 @@ namespace INK1000.DriverUI.frm
             }
         }
 
-        /// <summary>Shows a page (a form too, borderless) in a window of its own until the user closes it.</summary>
+        /// <summary>Shows a page in a window of its own (a page that is a form is its own window) until the user closes it.</summary>
         void ShowPage(Control page, string title)
         {
-            if (page is Form form)
+            Form window = page as Form;
+            if (window == null)
             {
-                form.TopLevel = false;
-                form.FormBorderStyle = FormBorderStyle.None;
-                form.Visible = true;
-            }
-            using (var window = new XtraForm { Text = title + " - " + _printerProps.PrinterName, StartPosition = FormStartPosition.CenterParent })
-            {
-                window.ClientSize = page.Size;
+                window = new XtraForm { ClientSize = page.Size };
                 page.Dock = DockStyle.Fill;
                 window.Controls.Add(page);
+            }
+            using (window)
+            {
+                window.Text = title + " - " + _printerProps.PrinterName;
+                window.StartPosition = FormStartPosition.CenterParent;
+                window.ControlBox = true;
                 var printerControl = (IPrinterControl)page;
                 printerControl.InitializeView(_printerProps);
                 window.FormClosed += printerControl.OnClose;

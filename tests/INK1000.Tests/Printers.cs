@@ -6,7 +6,8 @@ namespace INK1000.Tests
 {
     /// <summary>
     /// Printers of the printer stand-in: one spool folder for the test run (INK1000_SPOOL), a
-    /// folder per printer with its bidi reply and driver version.
+    /// folder per printer with its bidi reply and driver version. The run's application data
+    /// lies there too.
     /// </summary>
     static class Printers
     {
@@ -16,6 +17,8 @@ namespace INK1000.Tests
         {
             Directory.CreateDirectory(Spool);
             Environment.SetEnvironmentVariable("INK1000_SPOOL", Spool);
+            // The settings the tests save go to the test run's folder, not the user's.
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Spool, "config"));
         }
 
         /// <summary>A new printer that answers with the reply (none: it does not answer).</summary>

@@ -24,7 +24,7 @@ namespace INK1000.Tests
             {
                 Ui.WhenShown<MainForm>(w =>
                 {
-                    Ui.WhenShown<XtraForm>(page => action((TestPrint)page.Controls[0]), page => page.Controls.Count > 0 && page.Controls[0] is TestPrint);
+                    Ui.WhenShown<TestPrint>(action);
                     w.UpdateView(MainForm.PrinterControl.TestPrint);
                 });
                 window.ShowDialog();

@@ -13,12 +13,12 @@ namespace INK1000.Tests
     static class Ui
     {
         /// <summary>Runs the action on the first open form of type T once it is shown (for modal dialogs).</summary>
-        public static void WhenShown<T>(Action<T> action, Func<T, bool> which = null) where T : Form
+        public static void WhenShown<T>(Action<T> action) where T : Form
         {
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                var form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible && (which == null || which(f)));
+                var form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible);
                 if (form == null)
                     return;
                 timer.Stop();
