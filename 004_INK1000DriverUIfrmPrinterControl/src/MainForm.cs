@@ -163,7 +163,6 @@ namespace INK1000.DriverUI.frm
         }
 
         ComponentResourceManager resources;
-        ToolStripButton toolStripButton_printSetup;
         ToolStripButton toolStripButton_calibrateSensors;
         ToolStripButton toolStripButton_cleanCartridge;
         ToolStripButton toolStripButton_cleanPrinter;
@@ -201,7 +200,7 @@ namespace INK1000.DriverUI.frm
             timer_firmware = new System.Windows.Forms.Timer { Interval = 500 };
             timer_firmware.Tick += timer_firmware_Tick;
             SuspendLayout();
-            toolStripButton_printSetup = AddButton("toolStripButton_printSetup", PrinterControl.PrinterSetup);
+            AddButton("toolStripButton_printSetup", PrinterControl.PrinterSetup);
             toolStrip_main.Items.Add(new ToolStripSeparator());
             toolStripButton_calibrateSensors = AddButton("toolStripButton_calibrateSensors", PrinterControl.CalibrateSensors);
             toolStripButton_cleanCartridge = AddButton("toolStripButton_cleanCartridge", PrinterControl.CleanCartridge);

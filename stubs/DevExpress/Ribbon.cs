@@ -205,13 +205,11 @@ namespace DevExpress.XtraBars.Ribbon
     {
         public Image Image { get; set; }
         public object Tag { get; set; }
-        public string Caption { get; set; }
     }
 
     public class GalleryItemGroup : IDisposable
     {
         public List<GalleryItem> Items { get; } = new List<GalleryItem>();
-        public string Caption { get; set; }
 
         /// <summary>A disposed group shows no items.</summary>
         public void Dispose() { Items.Clear(); }

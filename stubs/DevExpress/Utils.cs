@@ -63,15 +63,10 @@ namespace DevExpress.Utils
     {
     }
 
-    /// <summary>A tool tip of several lines, shown as one text.</summary>
+    /// <summary>A tool tip of several lines.</summary>
     public class SuperToolTip
     {
         public System.Collections.Generic.List<ToolTipItem> Items { get; } = new System.Collections.Generic.List<ToolTipItem>();
-
-        public override string ToString()
-        {
-            return string.Join(System.Environment.NewLine, Items.ConvertAll(i => i.Text));
-        }
     }
 
     /// <summary>Images by index and by name.</summary>

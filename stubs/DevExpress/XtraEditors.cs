@@ -119,8 +119,6 @@ namespace DevExpress.XtraEditors
 
         public Repository.RepositoryItemImageComboBox Properties { get; }
 
-        public object EditValue { get { return _editValue; } }
-
         public event Controls.ChangingEventHandler EditValueChanging;
 
         protected override void OnSelectedIndexChanged(EventArgs e)

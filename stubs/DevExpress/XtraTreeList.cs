@@ -113,8 +113,6 @@ namespace DevExpress.XtraTreeList
         readonly TreeNodeCollection _nodes;
         internal TreeListNodes(TreeNodeCollection nodes) { _nodes = nodes; }
         public TreeListNode FirstNode { get { return _nodes.Count > 0 ? (TreeListNode)_nodes[0] : null; } }
-        public int Count { get { return _nodes.Count; } }
-        public TreeListNode this[int index] { get { return (TreeListNode)_nodes[index]; } }
         public IEnumerator GetEnumerator() { return _nodes.GetEnumerator(); }
     }
 }

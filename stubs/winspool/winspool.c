@@ -117,7 +117,6 @@ int StartDocPrinterA(PRINTER *p, uint32_t level, DOC_INFO_1 *doc)
     return p->job ? (int)id : 0;
 }
 
-int StartDocPrinter(PRINTER *p, uint32_t level, DOC_INFO_1 *doc) { return StartDocPrinterA(p, level, doc); }
 int StartPagePrinter(PRINTER *p) { return p != NULL; }
 int EndPagePrinter(PRINTER *p) { return p != NULL; }
 
