@@ -203,7 +203,8 @@ namespace INK1000.Tests
             bool result = false;
             var run = new Thread(() => result = update.doUpdate(file));
             run.Start();
-            while (!update.Updating) Thread.Sleep(10);
+            // Updating is set before the file is sent: wait for the job to be written.
+            for (int i = 0; i < 500 && Printers.Jobs(printer).FirstOrDefault() != "FIRMWARE"; i++) Thread.Sleep(10);
             Assert.Equal(new[] { "FIRMWARE" }, Printers.Jobs(printer));
             Printers.Reply(printer, "STATUS:7;");
             string seen = "";
