@@ -13,12 +13,7 @@ namespace INK1000.Tests
     {
         public static readonly string Spool = Path.Combine(Path.GetTempPath(), "ink1000-tests-" + Guid.NewGuid().ToString("N"));
 
-        /// <summary>
-        /// Runs before any test: the environment is set while no other thread reads it (Mono's
-        /// window system reads DISPLAY when it opens, and setenv beside getenv is not safe).
-        /// </summary>
-        [System.Runtime.CompilerServices.ModuleInitializer]
-        internal static void SetUp()
+        static Printers()
         {
             Directory.CreateDirectory(Spool);
             Environment.SetEnvironmentVariable("INK1000_SPOOL", Spool);
@@ -59,11 +54,4 @@ namespace INK1000.Tests
             return File.Exists(log) ? File.ReadAllText(log) : "";
         }
     }
-}
-
-namespace System.Runtime.CompilerServices
-{
-    /// <summary>The compiler's module initializer attribute, which net48 doesn't hold.</summary>
-    [AttributeUsage(AttributeTargets.Method)]
-    sealed class ModuleInitializerAttribute : Attribute { }
 }
