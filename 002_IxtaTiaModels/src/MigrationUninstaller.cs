@@ -189,7 +189,7 @@ namespace IxtaTia.Models
                     OnExecutionProgress?.Invoke(this, new MessageEventArgs(messageText));
                     // Read only from the 32-bit view, unlike the display name lookup.
                     string uninstallString = GetUninstallString(currentApp.Guid);
-                    if (uninstallString != string.Empty)
+                    if (!string.IsNullOrEmpty(uninstallString))
                     {
                         var psi = new ProcessStartInfo();
                         psi.FileName = uninstallString;

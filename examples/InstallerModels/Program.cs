@@ -1,6 +1,7 @@
 // The host's part for the installer models: Burn's engine (a stand-in) with the bundle's variables,
 // the models over it, and what they find. Usage: InstallerModels.exe <data folder>
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -33,17 +34,19 @@ class Program
             .Descendants(XName.Get(Defs.BOOTSTRAPPER_XML_BUNDLE, Defs.BOOTSTRAPPER_XML_NAMESPACE)).First();
         var bundle = new Bundle((XmlBundle)new XmlSerializer(typeof(XmlBundle)).Deserialize(element.CreateReader()));
         Console.WriteLine("bundle: " + bundle.Name + " " + bundle.Id + " upgrade code " + bundle.UpgradeCode);
-        var related = new RelatedBundle(new Version(1, 0), RelationType.Upgrade, RelatedOperation.MajorUpgrade);
-        Console.WriteLine("related bundle: " + related.Version + " " + related.Relation + " " + related.Operation);
 
-        // The applications to migrate, as their installer left them in the registry.
+        // The applications to migrate, as their installer left them in the registry (no uninstaller
+        // named: a key without an uninstall string).
+        var uninstallers = new Dictionary<string, string>();
         foreach (var line in File.ReadAllLines(Path.Combine(data, "installed.txt")).Where(l => l.Contains('|')))
         {
             var parts = line.Split('|');
             using (var key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\{" + parts[0] + "}"))
             {
                 key.SetValue("DisplayName", parts[1]);
-                key.SetValue("UninstallString", Path.GetFullPath(Path.Combine(data, parts[2])));
+                uninstallers[parts[0]] = Path.GetFullPath(Path.Combine(data, parts[2]));
+                if (parts[2].Length > 0)
+                    key.SetValue("UninstallString", uninstallers[parts[0]]);
             }
         }
         var uninstaller = new MigrationUninstaller(model);
@@ -56,20 +59,29 @@ class Program
         uninstaller.OnExecutionProgress += (s, e) =>
         {
             Console.WriteLine("progress: " + e.Message);
-            // Once the uninstaller has run, remove its key as it does on Windows: Mono's registry
-            // is cached per process, so a key removed by another process would still be seen here.
-            string key = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\{" + uninstaller.UninstallApplications[0].Guid + "}";
+            // Once its own uninstaller has run (its line in the log), remove the application's key as
+            // it does on Windows: Mono's registry is cached per process, so a key removed by another
+            // process would still be seen here.
+            string guid = uninstaller.UninstallApplications[0].Guid;
             ThreadPool.QueueUserWorkItem(_ =>
             {
-                while (!File.Exists(log)) Thread.Sleep(100);
-                Registry.LocalMachine.DeleteSubKeyTree(key, false);
+                while (!File.Exists(log) || !File.ReadLines(log).Any(l => l.StartsWith(uninstallers[guid] + " "))) Thread.Sleep(100);
+                Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\{" + guid + "}", false);
             });
         };
-        uninstaller.OnExecutionError += (s, e) => { Console.WriteLine("error: " + e.Message); done.Set(); };
-        uninstaller.OnExecutionSuccess += (s, e) => { Console.WriteLine("all removed; uninstaller ran as: " + File.ReadAllText(log).Trim()); done.Set(); };
+        bool failed = false;
+        EventHandler<MessageEventArgs> onError = (s, e) => { failed = true; Console.WriteLine("error: " + e.Message); done.Set(); };
+        uninstaller.OnExecutionError += onError;
+        uninstaller.OnExecutionSuccess += (s, e) =>
+        {
+            Console.WriteLine(File.Exists(log) ? "all removed; uninstallers ran as: " + File.ReadAllText(log).Trim() : "all removed; nothing to uninstall");
+            done.Set();
+        };
         uninstaller.Uninstall();
         done.WaitOne();
+        // The model's worker may still be inside its try: the runtime's abort at exit is no error of the run.
+        uninstaller.OnExecutionError -= onError;
         monitor.InstallerState = Defs.InstallState.Detected;
-        return 0;
+        return failed ? 1 : 0;
     }
 }

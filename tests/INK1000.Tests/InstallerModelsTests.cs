@@ -127,7 +127,7 @@ namespace INK1000.Tests
                 uninstaller.OnExecutionSuccess += (s, e) => done.Set();
                 uninstaller.Uninstall();
                 Assert.True(done.WaitOne(30000));
-                Assert.NotNull(error);
+                Assert.Equal("InstallAware uninstall string entry not found!", error);
             }
             finally
             {
