@@ -73,7 +73,7 @@ namespace INK1000.DriverUI.dvm
         /// </summary>
         internal void SetDefaults(bool keepDeviceConfig)
         {
-            ModelName = "INK1000";
+            ModelName = "INK1000 Card Printer";
             PrintLandscape = false;
             SplitRibbon = false;
             RotateImage180 = new bool[2];

@@ -1,11 +1,14 @@
 // The host's part for the printer-status plug-in: composes IPrinterModel from the plug-in's DLL
 // with MEF, then prints a printer's status and errors with their texts and lets the plug-in
-// prompt the user. Usage: PrinterStatus.exe <printer name> [plug-in DLL]
+// prompt the user, polling at the plug-in's interval as its host does; asked to, it sets that
+// interval or cancels a queued job through the plug-in.
+// Usage: PrinterStatus.exe <printer name> [--polls N] [--interval seconds] [--cancel job ID] [plug-in DLL]
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition.Hosting;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using ModelExtenderPlugin;
 
 class Program
@@ -13,18 +16,46 @@ class Program
     [STAThread]
     static int Main(string[] args)
     {
-        if (args.Length < 1)
+        var options = new Dictionary<string, int>();
+        var rest = new List<string>();
+        for (int i = 0; i < args.Length; i++)
+            if (args[i].StartsWith("--") && i + 1 < args.Length)
+                options[args[i].Substring(2)] = int.Parse(args[++i]);
+            else
+                rest.Add(args[i]);
+        if (rest.Count < 1)
         {
-            Console.WriteLine("usage: PrinterStatus.exe <printer name> [plug-in DLL]");
+            Console.WriteLine("usage: PrinterStatus.exe <printer name> [--polls N] [--interval seconds] [--cancel job ID] [plug-in DLL]");
             return 2;
         }
-        string printer = args[0];
-        string plugin = args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Model_INK1000.dll");
+        string printer = rest[0];
+        string plugin = rest.Count > 1 ? rest[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Model_INK1000.dll");
         var container = new CompositionContainer(new AssemblyCatalog(Path.GetFullPath(plugin)));
         var export = container.GetExports<IPrinterModel, IDictionary<string, object>>().Single();
         IPrinterModel model = export.Value;
         Console.WriteLine("plug-in: " + export.Metadata["DriverName"]);
+        Console.WriteLine("polling interval: " + model.Config.PollingInterval + " s");
+        if (options.ContainsKey("interval"))
+        {
+            model.Config = new ModelConfig { PollingInterval = options["interval"] };
+            Console.WriteLine("polling interval set: " + model.Config.PollingInterval + " s");
+        }
+        if (options.ContainsKey("cancel"))
+            Console.WriteLine("cancel job " + options["cancel"] + ": " + model.CancelPrintJob(printer, options["cancel"], Environment.UserName));
 
+        int polls = options.ContainsKey("polls") ? options["polls"] : 1;
+        for (int poll = 1; poll <= polls; poll++)
+        {
+            if (poll > 1)
+                Thread.Sleep(model.Config.PollingInterval * 1000);
+            Console.WriteLine("poll " + poll + ":");
+            Poll(model, printer);
+        }
+        return 0;
+    }
+
+    static void Poll(IPrinterModel model, string printer)
+    {
         DeviceStatus status;
         List<QueryResponse> jobs;
         int rc = model.QueryPrinterStatus(printer, out status, out jobs);
@@ -48,6 +79,5 @@ class Program
         foreach (var error in errors)
             if (model.PromptUserDlg(null, printer, error.Code) != -1)
                 Console.WriteLine("prompted for " + error.Code);
-        return 0;
     }
 }

@@ -209,22 +209,20 @@ int SetPrinterA(PRINTER *p, uint32_t level, void *info, uint32_t command)
     return 1;
 }
 
-/* Level 6 only: the name of the printer's driver and its version from the "driver" file. */
+/* Level 6 only: the version of the printer's driver from the "driver" file. */
 int GetPrinterDriverA(PRINTER *p, void *environment, uint32_t level, uint8_t *buf, uint32_t cbBuf, uint32_t *needed)
 {
     char file[PATH_MAX];
     unsigned a = 0, b = 0, c = 0, d = 0;
-    const char *name = "INK1000";
     if (!p || level != 6) { errno = ERROR_INVALID_HANDLE; return 0; }
     path_of(p, "driver", file);
     FILE *f = fopen(file, "r");
     if (f) { if (fscanf(f, "%u.%u.%u.%u", &a, &b, &c, &d) < 1) a = 0; fclose(f); }
-    *needed = sizeof(DRIVER_INFO_6) + strlen(name) + 1;
+    *needed = sizeof(DRIVER_INFO_6);
     if (!buf || cbBuf < *needed) { errno = ERROR_INSUFFICIENT_BUFFER; return 0; }
     DRIVER_INFO_6 *info = (DRIVER_INFO_6 *)buf;
     memset(info, 0, sizeof *info);
     info->cVersion = 3;
-    info->pName = strcpy((char *)(info + 1), name);
     info->dwlDriverVersion = ((uint64_t)a << 48) | ((uint64_t)b << 32) | ((uint64_t)c << 16) | d;
     return 1;
 }

@@ -20,7 +20,7 @@ namespace INK1000.Tests
     public class MainWindowTests
     {
         const string Reply = "STATUS:0;ERR:;CARDS:1234;SN:A1B2C3;MDL:INK1000;FW:1.2.3;PH0:1,23,12,21,0,202301,202306;GID:7;PSAVE:5,20;";
-        const string ModelKey = @"SOFTWARE\QuaroFen\Drivers\INK1000";
+        const string ModelKey = @"SOFTWARE\QuaroFen\Drivers\INK1000 Card Printer";
 
         /// <summary>Runs the start's part: the window shown modally for the printer; the action drives it.</summary>
         static DialogResult Run(PrinterProperties props, Action<MainForm, BasicSetup> action)
