@@ -186,9 +186,18 @@ namespace DevExpress.XtraBars.Ribbon
             foreach (var group in Pages.Take(1).SelectMany(p => p.Groups))
             {
                 var box = new GroupBox { Text = group.Text, AutoSize = true };
-                var items = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoSize = true, FlowDirection = FlowDirection.TopDown, WrapContents = true, MaximumSize = new Size(0, 90) };
+                // The items stand in columns at most 90 high. A wrapping FlowLayoutPanel sizes itself
+                // for one column, and a docked one leaves the group at its first size, so the
+                // columns are laid out here.
+                var items = new FlowLayoutPanel { Location = new Point(3, 16), AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false };
+                FlowLayoutPanel column = null;
                 foreach (var item in group.ItemLinks.Distinct())
-                    items.Controls.Add(item.CreateControl());
+                {
+                    var control = item.CreateControl();
+                    if (column == null || column.PreferredSize.Height + control.PreferredSize.Height + control.Margin.Vertical > 90)
+                        items.Controls.Add(column = new FlowLayoutPanel { AutoSize = true, FlowDirection = FlowDirection.TopDown, WrapContents = false, Margin = Padding.Empty });
+                    column.Controls.Add(control);
+                }
                 box.Controls.Add(items);
                 Controls.Add(box);
             }

@@ -165,6 +165,21 @@ namespace DevExpress.XtraEditors
 
         public Repository.RepositoryItemSpinEdit Properties { get; }
 
+        /// <summary>
+        /// A value set by code is taken as it is: the range bounds what the user enters, so it
+        /// widens to hold the value (a NumericUpDown throws on a value outside its range).
+        /// </summary>
+        public new decimal Value
+        {
+            get { return base.Value; }
+            set
+            {
+                Minimum = Math.Min(Minimum, value);
+                Maximum = Math.Max(Maximum, value);
+                base.Value = value;
+            }
+        }
+
         public event EventHandler EditValueChanged
         {
             add { ValueChanged += value; }
@@ -411,7 +426,7 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public override object GetValue(Control editor) { return ((NumericUpDown)editor).Value; }
-        public override void SetValue(Control editor, object value) { ((NumericUpDown)editor).Value = Convert.ToDecimal(value); }
+        public override void SetValue(Control editor, object value) { ((SpinEdit)editor).Value = Convert.ToDecimal(value); }
         public override void ValueChanged(Control editor, Action changed) { ((NumericUpDown)editor).ValueChanged += (s, e) => changed(); }
 
         public bool IsFloatValue { get { return _owner.DecimalPlaces > 0; } set { _owner.DecimalPlaces = value ? 2 : 0; } }

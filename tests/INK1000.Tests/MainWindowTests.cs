@@ -19,7 +19,7 @@ namespace INK1000.Tests
     [Collection("UI")]
     public class MainWindowTests
     {
-        const string Reply = "STATUS:0;ERR:;CARDS:1234;SN:A1B2C3;MDL:INK1000;FW:1.2.3;PH0:1,23,12,21,0,202301,202306;GID:7;PSAVE:5,20;";
+        const string Reply = "STATUS:0;ERR:;CARDS:1234;SN:A1B2C3;MDL:INK1000;FW:1.2.3;PH0:1,23,12,21,0,202301,202306;GID:7;PSAVE:1,30,1,90;"; // standby 30: outside the standby spin's range (5 to 10)
         const string ModelKey = @"SOFTWARE\QuaroFen\Drivers\INK1000 Card Printer";
 
         /// <summary>Runs the start's part: the window shown modally for the printer; the action drives it.</summary>
@@ -187,12 +187,13 @@ namespace INK1000.Tests
                 Assert.Equal(("True", true), (gray, props.RotateImage180[0]));
 
                 tabs.SelectedTabPage = Ui.Field<DevExpress.XtraTab.XtraTabPage>(advanced, "xtraTabPage_deviceOptions");
+                Wait(() => props.DeviceConfig.StandbyMinutes == 30);
                 Ui.Click(advanced, "btn_savePower");
                 Backstage(basic, "bvTabItem_cancel");
             });
             string commands = Printers.Commands(printer);
-            Assert.Contains("SetPowerSaveTimeout, 5\n", commands);
-            Assert.Contains("SetDeepPowerSaveTimeout, 20\n", commands);
+            Assert.Contains("SetPowerSaveTimeout, 30\n", commands);
+            Assert.Contains("SetDeepPowerSaveTimeout, 90\n", commands);
         }
 
         [Fact]
@@ -208,7 +209,7 @@ namespace INK1000.Tests
                     config.DetailDescription[ConfigDetails.Model], config.DetailDescription[ConfigDetails.SerialNumber], config.DetailDescription[ConfigDetails.CardCount]));
                 Assert.StartsWith("1.2.3", config.DetailDescription[ConfigDetails.Firmware]);
                 Assert.EndsWith("Jun-2023", Ui.Field<Label>(config, "label_inkInstallDate").Text);
-                Assert.Equal((5, 20), (props.DeviceConfig.StandbyMinutes, props.DeviceConfig.SleepMinutes));
+                Assert.Equal((30, 90), (props.DeviceConfig.StandbyMinutes, props.DeviceConfig.SleepMinutes));
 
                 Ui.Field<CheckBox>(config, "checkEdit_flipper").Checked = true;
                 Ui.Field<CheckBox>(config, "checkEdit_lam").Checked = true;

@@ -43,6 +43,7 @@ namespace INK1000.Tests
 
             Printers.Reply(printer, "STATUS:0;ERR:;");
             Ui.Click(page, "simpleButtonCalCard");
+            Assert.Equal("Status: Calibrating Card Sensor...", Status(page));
             Assert.Equal(new[] { "ForceSpotCalibration", "CardSensorCalibration" }, Printers.Jobs(printer).Select(j => j.Split('\n')[2]));
             Assert.False(Ui.Field<Button>(page, "simpleButtonCalCard").Enabled);
             Ui.Call(page, "queryTimer_Tick", null, EventArgs.Empty);
@@ -72,14 +73,14 @@ namespace INK1000.Tests
             Ui.Click(page, "btn_cleanCartridge");
             Assert.Contains("Busy", Status(page));
             Printers.Reply(printer, "STATUS:0;ERR:;");
-            foreach (string button in new[] { "btn_cleanCartridge", "btn_cleanPlaten", "btn_nozzleCheck" })
+            foreach (string button in new[] { "btn_cleanCartridge", "btn_nozzleCheck" })
             {
                 Ui.Click(page, button);
                 Assert.False(Ui.Field<Button>(page, "btn_nozzleCheck").Enabled);
                 Ui.Call(page, "queryTimer_Tick", null, EventArgs.Empty);
                 Assert.Contains("Task", Status(page));
             }
-            Assert.Equal(new[] { "PrintHeadRecovery", "Shutdown", "NozzleTest" }, Printers.Jobs(printer).Select(j => j.Split('\n')[2]));
+            Assert.Equal(new[] { "PrintHeadRecovery", "NozzleTest" }, Printers.Jobs(printer).Select(j => j.Split('\n')[2]));
             page.OnClose(window, EventArgs.Empty);
             window.Close();
         }

@@ -164,7 +164,7 @@ namespace INK1000.DriverUI.utl.PrinterControls
                 simpleButtonCalCard.Enabled = true;
                 return;
             }
-            label_status.Text = Resources.Status + ": " + Resources.CalibratingSensor + "...";
+            label_status.Text = Resources.Status + ": " + Resources.CalibratingSensor.Replace("%SENSOR%", groupControlCalCard.Text) + "...";
             label_status.Visible = true;
             // The job text is sent as ASCII bytes and goes out before the card sensor data.
             byte[] bPRJOB = System.Text.Encoding.ASCII.GetBytes("\x1B%-12345X@PJL JOB\n@PJL ENTER LANGUAGE = CMD\nForceSpotCalibration\n\x1B%-12345X@PJL EOJ\n");

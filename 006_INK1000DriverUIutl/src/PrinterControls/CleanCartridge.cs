@@ -20,7 +20,6 @@ namespace INK1000.DriverUI.utl.PrinterControls
         private System.Windows.Forms.Label label1;
         private DevExpress.XtraEditors.SimpleButton btn_cleanCartridge;
         private DevExpress.XtraEditors.SimpleButton btn_nozzleCheck;
-        private DevExpress.XtraEditors.SimpleButton btn_cleanPlaten;
         private DevExpress.XtraEditors.LabelControl labelControl3;
         private DevExpress.Utils.Behaviors.BehaviorManager behaviorManager1;
         private DevExpress.XtraEditors.LabelControl labelControl1;
@@ -338,7 +337,6 @@ namespace INK1000.DriverUI.utl.PrinterControls
             this.label1 = new System.Windows.Forms.Label();
             this.btn_cleanCartridge = new DevExpress.XtraEditors.SimpleButton();
             this.btn_nozzleCheck = new DevExpress.XtraEditors.SimpleButton();
-            this.btn_cleanPlaten = new DevExpress.XtraEditors.SimpleButton();
             this.labelControl3 = new DevExpress.XtraEditors.LabelControl();
             this.behaviorManager1 = new DevExpress.Utils.Behaviors.BehaviorManager(this.components);
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
@@ -363,9 +361,6 @@ namespace INK1000.DriverUI.utl.PrinterControls
             resources.ApplyResources(this.btn_nozzleCheck, "btn_nozzleCheck");
             this.btn_nozzleCheck.Name = "btn_nozzleCheck";
             this.btn_nozzleCheck.Click += new System.EventHandler(this.btn_nozzleCheck_Click);
-            resources.ApplyResources(this.btn_cleanPlaten, "btn_cleanPlaten");
-            this.btn_cleanPlaten.Name = "btn_cleanPlaten";
-            this.btn_cleanPlaten.Click += new System.EventHandler(this.btn_cleanPlaten_Click);
             // 
             // labelControl3
             // 
@@ -404,7 +399,6 @@ namespace INK1000.DriverUI.utl.PrinterControls
             this.Controls.Add(this.labelControl1);
             this.Controls.Add(this.labelControl3);
             this.Controls.Add(this.btn_nozzleCheck);
-            this.Controls.Add(this.btn_cleanPlaten);
             this.Controls.Add(this.label_status);
             this.Controls.Add(this.btn_cleanCartridge);
             this.Controls.Add(this.label1);
