@@ -4,11 +4,15 @@
  * environment variable:
  *   <spool>/<printer>/bidi          the printer's bidi reply ("KEY:value;..."); no file: it does not answer
  *   <spool>/<printer>/commands.log  what was written to the printer outside a job, appended
+ *   <spool>/<printer>/replies/<cmd> the reply to the last command written outside a job, named after
+ *                                   its command line (the line after "@PJL ENTER LANGUAGE = CMD");
+ *                                   no such file: the bidi reply
  *   <spool>/<printer>/jobs/<id>     queued jobs (StartDocPrinter .. EndDocPrinter); <id>.user holds the owner
  *   <spool>/<printer>/driver        the driver version, "a.b.c.d"
  * Only the entry points the program calls are here. Built with gcc into libwinspool.so, mapped
  * from "winspool.drv" (each spelling) with <dllmap>.
  */
+#define _GNU_SOURCE /* memmem */
 #include <dirent.h>
 #include <errno.h>
 #include <limits.h>
@@ -28,7 +32,8 @@
 typedef struct {
     char dir[PATH_MAX];
     FILE *job;          /* open job between StartDocPrinter and EndDocPrinter */
-    long readOffset;    /* how much of the bidi reply ReadPrinter has returned */
+    long readOffset;    /* how much of the reply ReadPrinter has returned */
+    char command[256];  /* command line of the last command written outside a job */
 } PRINTER;
 
 typedef struct { uint16_t wYear, wMonth, wDayOfWeek, wDay, wHour, wMinute, wSecond, wMilliseconds; } SYSTEMTIME;
@@ -140,18 +145,35 @@ int WritePrinter(PRINTER *p, const void *buf, uint32_t count, uint32_t *written)
         if (!(f = fopen(file, "ab"))) return 0;
     }
     *written = (uint32_t)fwrite(buf, 1, count, f);
-    if (f != p->job) fclose(f);
+    if (f != p->job) {
+        fclose(f);
+        const char *cmd = memmem(buf, count, "LANGUAGE = CMD\n", 15);
+        if (cmd) {
+            cmd += 15;
+            const char *end = memchr(cmd, '\n', count - (cmd - (const char *)buf));
+            size_t n = end ? (size_t)(end - cmd) : 0;
+            if (n >= sizeof p->command || memchr(cmd, '/', n)) n = 0;
+            memcpy(p->command, cmd, n);
+            p->command[n] = '\0';
+        }
+    }
     return *written == count;
 }
 
-/* Returns the printer's bidi reply, in as many calls as the buffer needs, then 0 bytes. */
+/* Returns the reply to the last command (else the bidi reply), in as many calls as the buffer
+   needs, then 0 bytes. */
 int ReadPrinter(PRINTER *p, void *buf, uint32_t count, uint32_t *read)
 {
-    char file[PATH_MAX];
+    char file[PATH_MAX], reply[sizeof p->command + 8];
     *read = 0;
     if (!p) { errno = ERROR_INVALID_HANDLE; return 0; }
-    path_of(p, "bidi", file);
-    FILE *f = fopen(file, "rb");
+    snprintf(reply, sizeof reply, "replies/%s", p->command);
+    path_of(p, reply, file);
+    FILE *f = p->command[0] ? fopen(file, "rb") : NULL;
+    if (!f) {
+        path_of(p, "bidi", file);
+        f = fopen(file, "rb");
+    }
     if (!f) return 0;
     fseek(f, p->readOffset, SEEK_SET);
     *read = (uint32_t)fread(buf, 1, count, f);

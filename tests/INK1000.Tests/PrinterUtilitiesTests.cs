@@ -58,9 +58,24 @@ namespace INK1000.Tests
             Assert.Contains("Unable", Status(page));
             page.OnClose(window, EventArgs.Empty);
             window.Close();
+        }
 
-            page = Open<CalibrateSensors>(Printers.Add("STATUS:0;"), out window, p => p.DeviceConfig.LaminationModule2 = true);
-            Assert.Equal(2, Ui.Field<DevExpress.XtraTab.XtraTabControl>(page, "xtraTabControlCalibrateSensors").TabPages.Count);
+        [Fact]
+        public void CalibrateLaminatorSendsItsJobWhenALaminationModuleIsConfigured()
+        {
+            string printer = Printers.Add("STATUS:0;ERR:;");
+            Form window;
+            var page = Open<CalibrateSensors>(printer, out window, p => p.DeviceConfig.LaminationModule2 = true);
+            var tabs = Ui.Field<DevExpress.XtraTab.XtraTabControl>(page, "xtraTabControlCalibrateSensors");
+            Assert.Equal(2, tabs.TabPages.Count);
+            tabs.SelectedTabPage = Ui.Field<DevExpress.XtraTab.XtraTabPage>(page, "xtraTabPageCalLam");
+            Ui.Click(page, "simpleButtonCalLam1");
+            Assert.Equal("Status: Calibrating Laminator Sensors...", Status(page));
+            Assert.Equal(new[] { "CalibrateLaminator1" }, Printers.Jobs(printer).Select(j => j.Split('\n')[2]));
+            Assert.False(Ui.Field<Button>(page, "simpleButtonCalLam1").Enabled);
+            Ui.Call(page, "queryTimer_Tick", null, EventArgs.Empty);
+            Assert.True(Ui.Field<Button>(page, "simpleButtonCalLam1").Enabled);
+            page.OnClose(window, EventArgs.Empty);
             window.Close();
         }
 
@@ -102,24 +117,69 @@ namespace INK1000.Tests
             window.Close();
         }
 
-        [Fact]
-        public void SelfTestOpensAndPollsThePrinter()
+        /// <summary>A reply to a command as the printer sends it: the success tag, a 6-byte header, the payload, 2 trailing bytes.</summary>
+        static byte[] CommandReply(byte[] payload)
         {
+            return Encoding.ASCII.GetBytes("USR_CMD_SUCCESSFUL").Concat(new byte[6]).Concat(payload).Concat(new byte[2]).ToArray();
+        }
+
+        [Fact]
+        public void SelfTestListsTheTestsRunsThemAndPollsTheSensorsAndDisplay()
+        {
+            string printer = Printers.Add("STATUS:0;");
+            string replies = Path.Combine(Printers.Spool, printer, "replies");
+            Directory.CreateDirectory(replies);
+            File.WriteAllBytes(Path.Combine(replies, "QuerySensors"), CommandReply(Encoding.ASCII.GetBytes("PEN=1;DS1=0;TCO=0;")));
+            File.WriteAllBytes(Path.Combine(replies, "QueryLamSensors"), CommandReply(Encoding.ASCII.GetBytes("L0DS=1;")));
+            using (var display = new MemoryStream())
+            using (var bmp = new Bitmap(4, 2))
+            {
+                bmp.Save(display, ImageFormat.Png);
+                File.WriteAllBytes(Path.Combine(replies, "QueryDisplay"), CommandReply(display.ToArray()));
+            }
             Form window;
-            var page = Open<SelfTest>(Printers.Add("STATUS:0;"), out window);
-            Assert.Empty(Ui.Field<ListBox>(page, "listBox_mechanicalTests").Items);
-            Assert.False(Ui.Field<Button>(page, "button_left").Enabled);
+            var page = Open<SelfTest>(printer, out window, p => p.DeviceConfig.LaminationModule1 = p.DeviceConfig.FlipperModule = true);
+            var selfTests = Ui.Field<ListBox>(page, "listBox_selfTests");
+            var mechanicalTests = Ui.Field<ListBox>(page, "listBox_mechanicalTests");
+            Assert.Equal(new[] { "YMCK Self-Test", "Color Bars Self-Test", "Alignment Self-Test", "Device Settings Self Test", "Resin Self Test", "LAM Self-Test" },
+                selfTests.Items.Cast<object>().Select(selfTests.GetItemText));
+            Assert.Equal(16, mechanicalTests.Items.Count);
+            Assert.Contains("Home The Flipper Table", mechanicalTests.Items.Cast<object>().Select(mechanicalTests.GetItemText));
+            Assert.DoesNotContain(mechanicalTests.Items.Cast<object>().Select(mechanicalTests.GetItemText), t => t.Contains("Film") || t.Contains("Ribbon"));
+
+            var tabs = Ui.Field<DevExpress.XtraTab.XtraTabControl>(page, "xtraTabControl_selfTest");
+            var runTest = Ui.Field<Control>(page, "hyp_runTest");
+            foreach (var tab in new[] { "xtraTabPage_selfTests", "xtraTabPage_mechanicalTests" })
+            {
+                tabs.SelectedTabPage = Ui.Field<DevExpress.XtraTab.XtraTabPage>(page, tab);
+                Ui.Call(page, "hyp_runTest_OpenLink", null, new DevExpress.XtraEditors.Controls.OpenLinkEventArgs(""));
+                Assert.False(runTest.Enabled);
+                Ui.Call(page, "waitTimer_Tick", null, EventArgs.Empty);
+                Assert.True(runTest.Enabled);
+            }
+            Assert.Contains("\nYMCKSelfTest\n", Printers.Commands(printer));
+            Assert.EndsWith("\nRaiseThePrinthead\n\x1B%-12345X@PJL EOJ\n", Printers.Commands(printer));
+
             Ui.Field<CheckBox>(page, "check_pollPrinter").Checked = true;
-            var timer = Ui.Field<System.Windows.Forms.Timer>(page, "_queryTimer");
-            for (int i = 0; i < 100 && (timer.Interval != 1000 * (int)Ui.Field<NumericUpDown>(page, "spinEdit_pollingInterval").Value); i++)
+            Ui.Field<CheckBox>(page, "checkEdit_updateDisplay").Checked = true;
+            var grid = Ui.Field<DataGridView>(page, "gridControl_sensors");
+            var buttonLeft = Ui.Field<Button>(page, "button_left");
+            for (int i = 0; i < 250 && !(buttonLeft.Enabled && grid.Rows.Count == 3); i++)
             {
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
-            Assert.True(timer.Enabled);
-            Assert.Equal(1000 * (int)Ui.Field<NumericUpDown>(page, "spinEdit_pollingInterval").Value, timer.Interval);
+            Assert.Equal(3, grid.Rows.Count);
+            Assert.NotNull(Ui.Field<PictureBox>(page, "pictureBox_displayLed").Image);
+            Ui.Call(page, "button_left_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            Ui.Call(page, "button_right_MouseUp", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            Assert.EndsWith("\nLeftButtonDown\n\x1B%-12345X@PJL EOJ\n\x1B%-12345X@PJL JOB\n@PJL ENTER LANGUAGE = CMD\nRightButtonUp\n\x1B%-12345X@PJL EOJ\n", Printers.Commands(printer));
             page.OnClose(window, EventArgs.Empty);
-            Assert.False(timer.Enabled);
+            Assert.False(Ui.Field<System.Windows.Forms.Timer>(page, "_queryTimer").Enabled);
+
+            File.Delete(Path.Combine(Printers.Spool, printer, "bidi"));
+            Ui.Call(page, "hyp_runTest_OpenLink", null, new DevExpress.XtraEditors.Controls.OpenLinkEventArgs(""));
+            Assert.True(runTest.Enabled);
             window.Close();
         }
 

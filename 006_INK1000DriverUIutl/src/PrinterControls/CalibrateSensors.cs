@@ -100,18 +100,21 @@ namespace INK1000.DriverUI.utl.PrinterControls
             {
                 label_status.Text = Resources.Status + ": " + Resources.UnableCommunicatePrinter;
                 simpleButtonCalCard.Enabled = true;
+                simpleButtonCalLam1.Enabled = simpleButtonCalLam2.Enabled = true;
                 return;
             }
             else if (status == 1)
             {
                 label_status.Text = Resources.Status + ": " + Resources.CalibrationCompleted;
                 simpleButtonCalCard.Enabled = true;
+                simpleButtonCalLam1.Enabled = simpleButtonCalLam2.Enabled = true;
                 return;
             }
             else if (status == 2)
             {
                 label_status.Text = Resources.Status + ": " + Resources.InkCartridgeMissingOrEmpty;
                 simpleButtonCalCard.Enabled = true;
+                simpleButtonCalLam1.Enabled = simpleButtonCalLam2.Enabled = true;
                 return;
             }
             else
@@ -127,26 +130,37 @@ namespace INK1000.DriverUI.utl.PrinterControls
 
         private void simpleButtonCalLam1_Click(object sender, EventArgs e)
         {
-
+            calibrate(simpleButtonCalLam1, groupControlCalLam.Text, System.Text.Encoding.ASCII.GetBytes("\x1B%-12345X@PJL JOB\n@PJL ENTER LANGUAGE = CMD\nCalibrateLaminator1\n\x1B%-12345X@PJL EOJ\n"));
         }
 
         private void simpleButtonCalLam2_Click(object sender, EventArgs e)
         {
-
+            calibrate(simpleButtonCalLam2, groupControlCalLam.Text, System.Text.Encoding.ASCII.GetBytes("\x1B%-12345X@PJL JOB\n@PJL ENTER LANGUAGE = CMD\nCalibrateLaminator2\n\x1B%-12345X@PJL EOJ\n"));
         }
 
         private void simpleButtonCalCard_Click(object sender, EventArgs e)
         {
+            // The job text is sent as ASCII bytes and goes out before the card sensor data.
+            calibrate(simpleButtonCalCard, groupControlCalCard.Text,
+                System.Text.Encoding.ASCII.GetBytes("\x1B%-12345X@PJL JOB\n@PJL ENTER LANGUAGE = CMD\nForceSpotCalibration\n\x1B%-12345X@PJL EOJ\n"), Resources.CardSensor_prn);
+        }
+
+        /// <summary>
+        /// Sends a sensor's calibration jobs once the printer is ready, showing the status; the
+        /// timer then polls until the printer is ready again.
+        /// </summary>
+        private void calibrate(DevExpress.XtraEditors.SimpleButton button, string sensor, params byte[][] jobs)
+        {
             // Disabled first so a second click cannot send another job; every early return and
             // every final poll result re-enables it.
-            simpleButtonCalCard.Enabled = false;
+            button.Enabled = false;
 
             int status = IsPrinterReady(_printerProps.PrinterName);
             if (status < 0)// Unable to communicate with printer
             {
                 label_status.Text = Resources.Status + ": " + Resources.UnableCommunicatePrinter;
                 label_status.Visible = true;
-                simpleButtonCalCard.Enabled = true;
+                button.Enabled = true;
                 return;
             }
             else if (status == 0) // Printer busy
@@ -154,22 +168,20 @@ namespace INK1000.DriverUI.utl.PrinterControls
                 
                 label_status.Text = Resources.Status + ": " + Resources.PrinterBusyTryAgain;
                 label_status.Visible = true;
-                simpleButtonCalCard.Enabled = true;
+                button.Enabled = true;
                 return;
             }
             else if (status == 2)
             {
                 label_status.Text = Resources.Status + ": " + Resources.InkCartridgeMissingOrEmpty;
                 label_status.Visible = true;
-                simpleButtonCalCard.Enabled = true;
+                button.Enabled = true;
                 return;
             }
-            label_status.Text = Resources.Status + ": " + Resources.CalibratingSensor.Replace("%SENSOR%", groupControlCalCard.Text) + "...";
+            label_status.Text = Resources.Status + ": " + Resources.CalibratingSensor.Replace("%SENSOR%", sensor) + "...";
             label_status.Visible = true;
-            // The job text is sent as ASCII bytes and goes out before the card sensor data.
-            byte[] bPRJOB = System.Text.Encoding.ASCII.GetBytes("\x1B%-12345X@PJL JOB\n@PJL ENTER LANGUAGE = CMD\nForceSpotCalibration\n\x1B%-12345X@PJL EOJ\n");
-            BidiPrinter.SendBytesToPrinter(_printerProps.PrinterName, bPRJOB, (uint)bPRJOB.Count());
-            BidiPrinter.SendBytesToPrinter(_printerProps.PrinterName, Resources.CardSensor_prn, (uint)Resources.CardSensor_prn.Count());
+            foreach (byte[] job in jobs)
+                BidiPrinter.SendBytesToPrinter(_printerProps.PrinterName, job, (uint)job.Count());
             // The label and the button are left to the timer from here on.
             startQueryTimer();
         }

@@ -22,6 +22,8 @@ namespace INK1000.DriverUI.utl.PrinterControls
 		/// </summary>
 		private readonly System.Threading.EventWaitHandle _threadEnded = new System.Threading.EventWaitHandle(true, System.Threading.EventResetMode.ManualReset);
 		private readonly string _cmdSuccess = @"USR_CMD_SUCCESSFUL";
+		/// <summary>Seconds to wait for a test: a self test prints a card.</summary>
+		private const int _selfTestTimeout = 60, _mechanicalTestTimeout = 10;
 
 		private Timer _queryTimer, _statusTimer;
 		private BackgroundWorker _workerThread;
@@ -88,6 +90,15 @@ namespace INK1000.DriverUI.utl.PrinterControls
 		private void InitMechanicalTestListBox()
 		{
 			var items = new List<TestItem>();
+			foreach (string test in new[] { nameof(Resources.RaiseThePrinthead), nameof(Resources.LowerThePrinthead), nameof(Resources.RunPrintheadLiftMotor),
+				nameof(Resources.AdvanceTheStepperMotor), nameof(Resources.ReverseTheStepperMotor), nameof(Resources.CycleTransferLiftMotor), nameof(Resources.RestartThePrinter) })
+				items.Add(NewTestItem(test, _mechanicalTestTimeout));
+			if (_printerProps.DeviceConfig.FlipperModule)
+				items.Add(NewTestItem(nameof(Resources.HomeTheFlipperTable), _mechanicalTestTimeout));
+			if (_printerProps.DeviceConfig.LaminationModule1 || _printerProps.DeviceConfig.LaminationModule2)
+				foreach (string test in new[] { nameof(Resources.AdvanceLamSteppers), nameof(Resources.ReverseLamSteppers), nameof(Resources.EngageLamHead),
+					nameof(Resources.DisengageLamHead), nameof(Resources.HomeLamFlipper), nameof(Resources.InvertLamFlipper), nameof(Resources.RotateLamLandscape), nameof(Resources.RotateLamPortrait) })
+					items.Add(NewTestItem(test, _mechanicalTestTimeout));
 
 			listBox_mechanicalTests.DisplayMember = "Name";
 			listBox_mechanicalTests.ValueMember = "Value";
@@ -97,10 +108,32 @@ namespace INK1000.DriverUI.utl.PrinterControls
 		private void InitSelfTestListBox()
 		{
 			var items = new List<TestItem>();
+			foreach (string test in new[] { nameof(Resources.YMCKSelfTest), nameof(Resources.ColorBarsSelfTest), nameof(Resources.AlignmentSelfTest),
+				nameof(Resources.DeviceSettingsSelfTest), nameof(Resources.ResinSelfTest) })
+				items.Add(NewTestItem(test, _selfTestTimeout));
+			if (_printerProps.DeviceConfig.LaminationModule1 || _printerProps.DeviceConfig.LaminationModule2)
+				items.Add(NewTestItem(nameof(Resources.LamSelfTest), _selfTestTimeout));
 
 			listBox_selfTests.DisplayMember = "Name";
 			listBox_selfTests.ValueMember = "Value";
 			listBox_selfTests.DataSource = items;
+		}
+
+		/// <summary>
+		/// A test named by its resource: the resource's text, and the command line of that name in
+		/// one PJL job.
+		/// </summary>
+		private static TestItem NewTestItem(string name, int nTimeout)
+		{
+			return new TestItem(Resources.ResourceManager.GetString(name, Resources.Culture), PjlCommand(name), nTimeout);
+		}
+
+		/// <summary>
+		/// The command line in one PJL job, as the other utilities send their commands.
+		/// </summary>
+		private static byte[] PjlCommand(string command)
+		{
+			return Encoding.ASCII.GetBytes("\x1B%-12345X@PJL JOB\n@PJL ENTER LANGUAGE = CMD\n" + command + "\n\x1B%-12345X@PJL EOJ\n");
 		}
 
 		/// <summary>
@@ -172,6 +205,21 @@ namespace INK1000.DriverUI.utl.PrinterControls
 		private void workerThread_DoWork(object sender, DoWorkEventArgs e)
 		{
 			var printerProps = e.Argument as PrinterProperties;
+			var worker = (BackgroundWorker)sender;
+			// Each query is a command named after its QueryType ("QuerySensors", ...); its reply is
+			// reported with that type.
+			var queries = new List<QueryType>();
+			if (check_pollPrinter.Checked)
+			{
+				queries.Add(QueryType.Sensors);
+				if (printerProps.DeviceConfig.LaminationModule1 || printerProps.DeviceConfig.LaminationModule2)
+					queries.Add(QueryType.LamSensors);
+			}
+			if (checkEdit_updateDisplay.Checked)
+				queries.Add(QueryType.Display);
+			foreach (var query in queries.TakeWhile(q => !worker.CancellationPending))
+				worker.ReportProgress((int)query, BidiPrinter.QueryPrinter(printerProps.PrinterName, PjlCommand("Query" + query), false));
+			e.Cancel = worker.CancellationPending;
 			// Signals last, after the work, so the handle only reads as idle once DoWork is done.
 			_threadEnded.Set();
 		}
@@ -583,18 +631,22 @@ namespace INK1000.DriverUI.utl.PrinterControls
 
 		private void button_left_MouseDown(object sender, MouseEventArgs e)
 		{
+			BidiPrinter.QueryPrinter(_printerProps.PrinterName, PjlCommand("LeftButtonDown"), false);
 		}
 
 		private void button_left_MouseUp(object sender, MouseEventArgs e)
 		{
+			BidiPrinter.QueryPrinter(_printerProps.PrinterName, PjlCommand("LeftButtonUp"), false);
 		}
 
 		private void button_right_MouseDown(object sender, MouseEventArgs e)
 		{
+			BidiPrinter.QueryPrinter(_printerProps.PrinterName, PjlCommand("RightButtonDown"), false);
 		}
 
 		private void button_right_MouseUp(object sender, MouseEventArgs e)
 		{
+			BidiPrinter.QueryPrinter(_printerProps.PrinterName, PjlCommand("RightButtonUp"), false);
 		}
 
 		/// <summary>
