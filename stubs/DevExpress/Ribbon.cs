@@ -11,22 +11,20 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.Utils
 {
-    public enum DefaultBoolean { True, False, Default }
+    public enum DefaultBoolean { True, False }
 }
 
 namespace DevExpress.Utils.Drawing
 {
-    public enum ImageLayoutMode { Default, Stretch, Squeeze, ZoomInside, ZoomOutside, Center }
+    public enum ImageLayoutMode { Squeeze }
 }
 
 namespace DevExpress.XtraBars
 {
-    public enum BarItemEventFireMode { Default, Immediate, Postponed }
+    public enum BarItemEventFireMode { Immediate }
 
     public class ItemClickEventArgs : EventArgs
     {
-        public ItemClickEventArgs(BarItem item) { Item = item; }
-        public BarItem Item { get; }
     }
 
     public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
@@ -72,7 +70,7 @@ namespace DevExpress.XtraBars
 
         public void PerformClick()
         {
-            ItemClick?.Invoke(this, new ItemClickEventArgs(this));
+            ItemClick?.Invoke(this, new ItemClickEventArgs());
         }
     }
 
@@ -123,11 +121,11 @@ namespace DevExpress.XtraBars
 
 namespace DevExpress.XtraBars.Ribbon
 {
-    public enum RibbonItemStyles { Default, Large, SmallWithText, SmallWithoutText, All }
+    public enum RibbonItemStyles { Large }
 
-    public enum RibbonQuickAccessToolbarLocation { Default, Above, Below, Hidden }
+    public enum RibbonQuickAccessToolbarLocation { Hidden }
 
-    public enum RibbonVisibility { Auto, Visible, Hidden }
+    public enum RibbonVisibility { Visible }
 
     public class RibbonPageGroup : Component
     {
@@ -250,7 +248,7 @@ namespace DevExpress.XtraBars.Ribbon
     /// <summary>The gallery's items drawn in rows; CalcHitInfo tells which item lies under a point.</summary>
     public class GalleryControl : Control, ISupportInitialize
     {
-        const int Margin = 6;
+        const int Spacing = 6;
 
         public GalleryControl()
         {
@@ -262,34 +260,34 @@ namespace DevExpress.XtraBars.Ribbon
         public GalleryControlGallery Gallery { get; }
 
         /// <summary>Each item with the place it is drawn at.</summary>
-        IEnumerable<Tuple<GalleryItem, Rectangle>> Layout()
+        IEnumerable<Tuple<GalleryItem, Rectangle>> ItemBounds()
         {
-            int x = Margin, y = Margin, rowHeight = 0;
+            int x = Spacing, y = Spacing, rowHeight = 0;
             foreach (var item in Gallery.Groups.SelectMany(g => g.Items))
             {
                 Size size = item.Image?.Size ?? Gallery.ImageSize;
-                if (x > Margin && x + size.Width > Width)
+                if (x > Spacing && x + size.Width > Width)
                 {
-                    x = Margin;
-                    y += rowHeight + Margin;
+                    x = Spacing;
+                    y += rowHeight + Spacing;
                     rowHeight = 0;
                 }
                 yield return Tuple.Create(item, new Rectangle(new Point(x, y), size));
-                x += size.Width + Margin;
+                x += size.Width + Spacing;
                 rowHeight = Math.Max(rowHeight, size.Height);
             }
         }
 
         public ViewInfo.RibbonHitInfo CalcHitInfo(Point point)
         {
-            var hit = Layout().FirstOrDefault(l => l.Item2.Contains(point));
+            var hit = ItemBounds().FirstOrDefault(l => l.Item2.Contains(point));
             return new ViewInfo.RibbonHitInfo(point, hit?.Item1);
         }
 
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            foreach (var placed in Layout())
+            foreach (var placed in ItemBounds())
             {
                 if (placed.Item1.Image != null)
                     e.Graphics.DrawImage(placed.Item1.Image, placed.Item2);
@@ -309,7 +307,7 @@ namespace DevExpress.XtraBars.Ribbon
 
 namespace DevExpress.XtraBars.Ribbon.Gallery
 {
-    public enum ItemCheckMode { None, SingleCheck, SingleRadio, Multiple }
+    public enum ItemCheckMode { SingleRadio }
 }
 
 namespace DevExpress.XtraBars.Ribbon.ViewInfo

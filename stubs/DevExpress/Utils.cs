@@ -7,11 +7,11 @@ using ColorDepth = System.Windows.Forms.ColorDepth;
 
 namespace DevExpress.Utils
 {
-    public enum WordWrap { Default, Wrap, NoWrap }
+    public enum WordWrap { Wrap, NoWrap }
 
-    public enum HorzAlignment { Default, Near, Center, Far }
+    public enum HorzAlignment { Default, Near, Far }
 
-    public enum VertAlignment { Default, Top, Center, Bottom }
+    public enum VertAlignment { Top, Bottom }
 
     public class AppearanceOptions
     {

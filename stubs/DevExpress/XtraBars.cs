@@ -19,18 +19,12 @@ namespace DevExpress.XtraBars
 
 namespace DevExpress.XtraBars.Ribbon
 {
-    public enum BackstageViewStyle { Default, Classic, Full }
+    public enum BackstageViewStyle { Full }
 
-    public enum RibbonControlColorScheme { Default, Yellow, Blue, Green, Orange, DarkBlue, Teal, Red, Purple }
+    public enum RibbonControlColorScheme { Default }
 
     public class BackstageViewItemEventArgs : EventArgs
     {
-        public BackstageViewItemEventArgs(BackstageViewItemBase item)
-        {
-            Item = item;
-        }
-
-        public BackstageViewItemBase Item { get; }
     }
 
     public delegate void BackstageViewItemEventHandler(object sender, BackstageViewItemEventArgs e);
@@ -60,7 +54,7 @@ namespace DevExpress.XtraBars.Ribbon
 
         internal void OnItemClick()
         {
-            ItemClick?.Invoke(this, new BackstageViewItemEventArgs(this));
+            ItemClick?.Invoke(this, new BackstageViewItemEventArgs());
         }
 
         public class AppearanceOptionsHolder
@@ -107,7 +101,7 @@ namespace DevExpress.XtraBars.Ribbon
             _selected = selected;
             if (ContentControl != null)
                 ContentControl.Visible = selected;
-            SelectedChanged?.Invoke(this, new BackstageViewItemEventArgs(this));
+            SelectedChanged?.Invoke(this, new BackstageViewItemEventArgs());
         }
     }
 

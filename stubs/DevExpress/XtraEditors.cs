@@ -221,17 +221,17 @@ namespace DevExpress.XtraEditors
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
+    public enum BorderStyles { NoBorder, Simple, Style3D }
 
-    public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
+    public enum TextEditStyles { HideTextEditor }
 
-    public enum PictureSizeMode { Clip, Stretch, Zoom, StretchHorizontal, StretchVertical, Squeeze }
+    public enum PictureSizeMode { Clip, Stretch, Zoom }
 
-    public enum PictureStoreMode { Default, Image, ByteArray }
+    public enum PictureStoreMode { Image }
 
-    public enum StyleIndeterminate { Unchecked, Checked, Inactive, InactiveChecked }
+    public enum StyleIndeterminate { Unchecked }
 
-    public enum ButtonPredefines { Glyph, Close, Right, Left, Up, Down, Ellipsis, Combo, SpinUp, SpinDown, SpinRight, SpinLeft, OK, Delete, Undo, Redo, Plus, Minus, Separator, DropDown, Clear, Search }
+    public enum ButtonPredefines { Close, Combo }
 
     public class EditorButton
     {
@@ -297,7 +297,6 @@ namespace DevExpress.XtraEditors.Controls
         }
 
         public object EditValue { get; set; }
-        public bool Handled { get; set; }
     }
 
     public delegate void OpenLinkEventHandler(object sender, OpenLinkEventArgs e);
@@ -305,7 +304,7 @@ namespace DevExpress.XtraEditors.Controls
 
 namespace DevExpress.XtraEditors.Mask
 {
-    public enum MaskType { None, DateTime, DateTimeAdvancingCaret, Numeric, RegEx, Regular, Simple, Custom }
+    public enum MaskType { None, Numeric }
 
     public class MaskProperties
     {

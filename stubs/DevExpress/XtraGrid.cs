@@ -54,7 +54,6 @@ namespace DevExpress.XtraGrid.Columns
         public string FieldName { get; set; }
         public string Caption { get; set; }
         public bool Visible { get; set; } = true;
-        public int VisibleIndex { get; set; }
         public int Width { get; set; }
     }
 }

@@ -8,11 +8,11 @@ using DevExpress.XtraRichEdit.API.Native;
 
 namespace DevExpress.XtraRichEdit
 {
-    public enum RichEditViewType { PrintLayout, Draft, Simple }
+    public enum RichEditViewType { Simple }
 
-    public enum DocumentLayoutUnit { Document, Twip, Pixel }
+    public enum DocumentLayoutUnit { Pixel }
 
-    public enum RichEditScrollbarVisibility { Auto, Visible, Hidden }
+    public enum RichEditScrollbarVisibility { Visible, Hidden }
 
     public class RichEditControl : RichTextBox
     {

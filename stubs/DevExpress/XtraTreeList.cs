@@ -49,7 +49,7 @@ namespace DevExpress.XtraTreeList
         public object DataSource { get; set; }
         public new TreeListNodes Nodes { get; }
 
-        public ImageCollection StateImageList
+        public new ImageCollection StateImageList
         {
             get { return _stateImages; }
             set { _stateImages = value; ImageList = value?.ToImageList(); ApplyStateImages(base.Nodes); }
@@ -108,12 +108,11 @@ namespace DevExpress.XtraTreeList
         public void EndInit() { }
     }
 
-    public class TreeListNodes : IEnumerable
+    public class TreeListNodes
     {
         readonly TreeNodeCollection _nodes;
         internal TreeListNodes(TreeNodeCollection nodes) { _nodes = nodes; }
         public TreeListNode FirstNode { get { return _nodes.Count > 0 ? (TreeListNode)_nodes[0] : null; } }
-        public IEnumerator GetEnumerator() { return _nodes.GetEnumerator(); }
     }
 }
 
@@ -132,7 +131,6 @@ namespace DevExpress.XtraTreeList.Columns
         public string FieldName { get; set; }
         public string Caption { get; set; }
         public bool Visible { get; set; } = true;
-        public int VisibleIndex { get; set; }
         public int Width { get; set; }
         public ColumnOptions OptionsColumn { get; } = new ColumnOptions();
 

@@ -7,7 +7,6 @@ namespace System.Printing
 {
     public enum PrintSystemDesiredAccess
     {
-        None = 0,
         AdministratePrinter = 0x000F000C,
         UsePrinter = 0x00020008,
     }
