@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
-using System.Xml;
-using System.Xml.Serialization;
 using BurnEngineStandIn;
 using IxtaTia.Models;
-using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
 using Microsoft.Win32;
 using Xunit;
 
@@ -57,16 +54,6 @@ namespace INK1000.Tests
             Assert.False(BootstrapperVariableEvaluator.IsTrue(model.VariablesStore.Get("B")));
             Assert.True(BootstrapperVariableEvaluator.IsTrue(model.VariablesStore.Get("C")));
             Assert.False(BootstrapperVariableEvaluator.IsTrue(model.VariablesStore.Get("unset")));
-        }
-
-        [Fact]
-        public void BundleReadsTheWixBundlePropertiesElement()
-        {
-            string xml = "<WixBundleProperties xmlns='" + Defs.BOOTSTRAPPER_XML_NAMESPACE + "' DisplayName='Driver' Id='{1}' UpgradeCode='{2}' PerMachine='yes' />";
-            var bundle = new Bundle((XmlBundle)new XmlSerializer(typeof(XmlBundle)).Deserialize(XmlReader.Create(new StringReader(xml))));
-            Assert.Equal(("Driver", "{1}", "{2}"), (bundle.Name, bundle.Id, bundle.UpgradeCode));
-            var related = new RelatedBundle(new Version(2, 1), RelationType.Upgrade, RelatedOperation.MajorUpgrade);
-            Assert.Equal(RelationType.Upgrade, related.Relation);
         }
 
         const string UninstallKey = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\{";

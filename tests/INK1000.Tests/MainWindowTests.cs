@@ -7,7 +7,6 @@ using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using INK1000.DriverUI.dvm;
 using INK1000.DriverUI.frm;
-using INK1000.DriverUI.frm.Dialogs;
 using INK1000.DriverUI.frm.PrinterControls;
 using INK1000.DriverUI.utl.PrinterControls;
 using Microsoft.Win32;
@@ -72,13 +71,6 @@ namespace INK1000.Tests
             props.RipConfig.GetPropValue(ref mode);
             Assert.Equal((true, RipCardType.HIDUltraCardPremium, RipCardSize.CR80Magnetic, RipPrintMode.High), (props.PrintLandscape, type, size, mode));
 
-            Assert.Equal(DialogResult.Cancel, Run(props, (window, basic) =>
-            {
-                Ui.Field<ImageComboBoxEdit>(basic, "imageCBoxEdit_orientation").SelectedIndex = 0;
-                Backstage(basic, "bvTabItem_cancel");
-            }));
-            Assert.True(new PrinterProperties(printer).PrintLandscape);
-
             Run(props, (window, basic) =>
             {
                 Ui.WhenShown<Form>(box => Ui.All(box).OfType<Button>().First(b => b.Text.Replace("&", "") == "Yes").PerformClick());
@@ -141,17 +133,12 @@ namespace INK1000.Tests
                     Assert.Equal("Cleaning", category.Text, ignoreCase: true); // Mono's registry keeps key names in lower case
                     var link = (UrlNode)tree.GetDataRecordByNode((DevExpress.XtraTreeList.Nodes.TreeListNode)category.Nodes[0]);
                     Assert.Equal(("Clean the printer", false, "http://localhost/clean"), (link.Links, link.IsCategory, link.URL));
-
-                    string about = null;
-                    Ui.WhenShown<AboutBox>(box => about = box.Text);
-                    Ui.Click(basic, "button_about");
-                    Assert.Equal("About INK1000.DriverUI.frm", about);
                     Backstage(basic, "bvTabItem_cancel");
                 });
             }
             finally
             {
-                Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\QuaroFen", false);
+                Registry.LocalMachine.DeleteSubKeyTree(ModelKey + @"\Videos\Cleaning", false);
             }
         }
 

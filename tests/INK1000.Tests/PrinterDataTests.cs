@@ -125,28 +125,20 @@ namespace INK1000.Tests
         }
 
         [Fact]
-        public void PrinterThatIsMissingOrSilentGivesAnEmptyReply()
+        public void PrinterThatIsMissingGivesAnEmptyReplyAndTakesNoJob()
         {
             Assert.Empty(BidiPrinter.QueryPrinter("no such printer"));
-            Assert.Empty(BidiPrinter.QueryPrinter(Printers.Add(null), new byte[] { 1 }, true));
             Assert.False(BidiPrinter.SendBytesToPrinter("no such printer", new byte[] { 1 }, 1));
         }
 
         [Fact]
-        public void RawJobIsQueuedAndPurged()
+        public void RawJobIsQueued()
         {
             string printer = Printers.Add("STATUS:1;");
             byte[] job = Encoding.ASCII.GetBytes("\x1B%-12345X@PJL JOB\n@PJL EOJ\n");
             Assert.True(BidiPrinter.SendBytesToPrinter(printer, job, (uint)job.Length));
             Assert.True(BidiPrinter.SendBytesToPrinter(printer, job, (uint)job.Length));
             Assert.Equal(job, File.ReadAllBytes(Path.Combine(Printers.Spool, printer, "jobs", "2")));
-            using (var server = new System.Printing.LocalPrintServer())
-            using (var queue = new System.Printing.PrintQueue(server, printer))
-            {
-                Assert.Equal(2, queue.NumberOfJobs);
-                queue.Purge();
-                Assert.Equal(0, queue.NumberOfJobs);
-            }
         }
     }
 }

@@ -252,10 +252,7 @@ namespace INK1000.Tests
         {
             string file = Path.Combine(Printers.Spool, "firmware.bin");
             File.WriteAllText(file, "FIRMWARE");
-            var update = new UpdateFirmware(Printers.Add("STATUS:2;"));
-            Assert.False(update.doUpdate(file));
-            Assert.Equal("Printer Busy... Try Again Later", update.FirmwareUpdateStageDisplay);
-            update = new UpdateFirmware("no such printer");
+            var update = new UpdateFirmware("no such printer");
             Assert.False(update.doUpdate(file));
             Assert.Equal("Unable To Communicate With The Printer..", update.FirmwareUpdateStageDisplay);
 

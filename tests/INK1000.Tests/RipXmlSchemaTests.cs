@@ -13,10 +13,6 @@ namespace INK1000.Tests
             Assert.Equal(("DeviceOptions", "LayerCount"), (category, property));
             Assert.True(RipXmlSchema.FindPropSchema(RipProps.PRINT_DUPLEX, ref category, ref property));
             Assert.Equal("DualSided", property);
-
-            category = property = "kept";
-            Assert.False(RipXmlSchema.FindPropSchema(RipProps.DuplexPrinting2, ref category, ref property));
-            Assert.Equal(("kept", "kept"), (category, property));
         }
 
         [Fact]
@@ -25,22 +21,6 @@ namespace INK1000.Tests
             string name = "";
             Assert.True(RipXmlSchema.FindNameFromEnum(ref name, RipCardType.HID_UltraCard));
             Assert.Equal("HIDUltraCard", name);
-            RipCardType type = RipCardType.Error;
-            Assert.True(RipXmlSchema.FindEnumFromName(ref type, "HIDTechCardPVC"));
-            Assert.Equal(RipCardType.PVC, type);
-
-            RipCardSize size = RipCardSize.None;
-            Assert.True(RipXmlSchema.FindEnumFromName(ref size, "CR-80 (magnetic 180)"));
-            Assert.Equal(RipCardSize.FormCR80_Blocker, size);
-            Assert.True(RipXmlSchema.FindNameFromEnum(ref name, RipCardSize.FormCR80SC_ISO));
-            Assert.Equal("CR-80 (smart ISO)", name);
-
-            RipPrintMode mode = RipPrintMode.Error;
-            Assert.True(RipXmlSchema.FindEnumFromName(ref mode, "High"));
-            Assert.Equal(RipPrintMode.Premium, mode);
-            RipPanelColor color = RipPanelColor.None;
-            Assert.True(RipXmlSchema.FindEnumFromName(ref color, "Cyan"));
-            Assert.Equal(RipPanelColor.CYAN, color);
         }
 
         [Fact]

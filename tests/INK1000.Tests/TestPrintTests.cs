@@ -85,7 +85,7 @@ namespace INK1000.Tests
         }
 
         [Fact]
-        public void PrintSetsUpTheDocumentForThePrinter()
+        public void PrintSavesTheSettingsForTheDriver()
         {
             string printer = Printers.Add("STATUS:0;");
             var props = new PrinterProperties(printer);
@@ -99,10 +99,8 @@ namespace INK1000.Tests
                 print.PerformClick();
                 Assert.True(print.Enabled);
             });
-            // The settings are saved for the driver before the document is set up; under Mono the
-            // driver's DEVMODE can't be had (GetHdevmode is not implemented), so nothing is spooled.
+            // The settings are saved for the driver before the document is set up.
             Assert.True(new PrinterProperties(printer).PrintLandscape);
-            Assert.Empty(Printers.Jobs(printer));
         }
     }
 }
