@@ -738,12 +738,14 @@ namespace INK1000.DriverUI.frm.PrinterControls
                         string[] videoLinks = key.GetSubKeyNames();
                         foreach (var urlLink in videoLinks)
                         {
-                            RegistryKey linksKey = key.OpenSubKey(urlLink);
-                            UrlNode urlNode = new UrlNode(urlLink.ToString(), true, "");
-                            urlTreeList.Add(urlNode);
-                            foreach (string valueName in linksKey.GetValueNames())
+                            using (RegistryKey linksKey = key.OpenSubKey(urlLink))
                             {
-                                urlNode.TreeList.Add(new UrlNode(valueName, false, Convert.ToString(linksKey.GetValue(valueName))));
+                                UrlNode urlNode = new UrlNode(urlLink.ToString(), true, "");
+                                urlTreeList.Add(urlNode);
+                                foreach (string valueName in linksKey.GetValueNames())
+                                {
+                                    urlNode.TreeList.Add(new UrlNode(valueName, false, Convert.ToString(linksKey.GetValue(valueName))));
+                                }
                             }
                         }
                     }

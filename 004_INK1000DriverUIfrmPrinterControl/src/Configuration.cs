@@ -77,6 +77,9 @@ namespace INK1000.DriverUI.frm.PrinterControls
                 _workerThread.ProgressChanged += new ProgressChangedEventHandler(workerThread_ProgressChanged);
                 _workerThread.RunWorkerCompleted += new RunWorkerCompletedEventHandler(workerThread_RunWorkerCompleted);
 
+                // Disabled as in button_refresh_Click, so a refresh cannot start the busy worker
+                // again; RunWorkerCompleted or OnClose enables it.
+                button_refresh.Enabled = false;
                 _threadEnded.Reset();
                 _workerThread.RunWorkerAsync(printerProps);
             }
@@ -1036,10 +1039,10 @@ namespace INK1000.DriverUI.frm.PrinterControls
 
                             int verLowPart = (int)tmpObj.dwlDriverVersion;
                             int verHighPart = (int)(tmpObj.dwlDriverVersion >> 32);
-                            short verWord0 = (short)(verHighPart >> 16);
-                            short verWord1 = (short)(verHighPart & 0x0000FFFF);
-                            short verWord2 = (short)(verLowPart >> 16);
-                            short verWrod3 = (short)(verLowPart & 0x0000FFFF);
+                            ushort verWord0 = (ushort)(verHighPart >> 16);
+                            ushort verWord1 = (ushort)(verHighPart & 0x0000FFFF);
+                            ushort verWord2 = (ushort)(verLowPart >> 16);
+                            ushort verWrod3 = (ushort)(verLowPart & 0x0000FFFF);
 
                             this.DetailDescription[ConfigDetails.DriverVersion] = verWord0 + "." + verWord1 + "." + verWord2 + "." + verWrod3;
 

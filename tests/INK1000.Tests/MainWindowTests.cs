@@ -201,6 +201,11 @@ namespace INK1000.Tests
                 Ui.Field<CheckBox>(config, "checkEdit_flipper").Checked = true;
                 Ui.Field<CheckBox>(config, "checkEdit_lam").Checked = true;
                 Assert.True(props.DeviceConfig.FlipperModule && props.DeviceConfig.LaminationModule2);
+
+                // A refresh clicked while the query that InitializeView started still runs is not taken.
+                config.OnClose(null, EventArgs.Empty);
+                config.InitializeView(props);
+                Ui.Click(config, "button_refresh");
                 Backstage(basic, "bvTabItem_cancel");
             });
 
