@@ -279,6 +279,24 @@ namespace INK1000.Tests
             Assert.True(result);
             Assert.Equal("Beginning Update|Updating...Please Wait....|Finalizing....|Update Complete|", seen + update.FirmwareUpdateStageDisplay + "|");
             Assert.True(update.Elapsed.Second > 0 || update.Elapsed.Minute > 0);
+
+            // A file that cannot be read ends the update.
+            Directory.Delete(Path.Combine(Printers.Spool, printer, "jobs"), true);
+            update = new UpdateFirmware(printer);
+            Assert.False(update.doUpdate(Path.Combine(Printers.Spool, "missing.bin")));
+            Assert.Equal((false, "Timed Out... Try Again Later"), (update.Updating, update.FirmwareUpdateStageDisplay));
+
+            // A 0 while Updating is not taken as the end, but the 250-second limit still ends the wait.
+            update = new UpdateFirmware(printer);
+            run = new Thread(() => result = update.doUpdate(file)) { IsBackground = true };
+            run.Start();
+            for (int i = 0; i < 500 && Printers.Jobs(printer).Length == 0; i++) Thread.Sleep(10);
+            Printers.Reply(printer, "STATUS:7;");
+            for (int i = 0; i < 300 && update.FirmwareUpdateStageDisplay != "Updating...Please Wait...."; i++) Thread.Sleep(100);
+            Printers.Reply(printer, "STATUS:0;");
+            typeof(UpdateFirmware).GetProperty("UpdateStartTime", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(update, DateTime.UtcNow.AddSeconds(-251));
+            for (int i = 0; i < 300 && update.Updating; i++) Thread.Sleep(100);
+            Assert.Equal((false, false, "Timed Out... Try Again Later"), (update.Updating, result, update.FirmwareUpdateStageDisplay));
         }
 
         [Fact]

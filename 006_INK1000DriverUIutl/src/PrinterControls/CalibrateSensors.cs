@@ -187,9 +187,9 @@ namespace INK1000.DriverUI.utl.PrinterControls
         }
 
         /// <summary>
-        /// Returns -1 when the reply is empty, 1 when STATUS is 0 or 11, 2 when it is also 1 with
-        /// an ERR code of 1, 5 or 10, and 0 otherwise, including when STATUS is absent or not a
-        /// number. For example, "STATUS:11;ERR:3,5" gives 2.
+        /// Returns -1 when the reply is empty or the query fails, 1 when STATUS is 0 or 11, 2 when
+        /// it is also 1 with an ERR code of 1, 5 or 10, and 0 otherwise, including when STATUS is
+        /// absent or not a number. For example, "STATUS:11;ERR:3,5" gives 2.
         /// </summary>
         public static int IsPrinterReady(string strPrinterName)
         {
@@ -223,7 +223,7 @@ namespace INK1000.DriverUI.utl.PrinterControls
                                     string err = Array.Find(values, s => s.Contains("ERR:"));
 
                                     int nValueErr = 0;
-                                    string[] errvals = err.Split(':');
+                                    string[] errvals = (err ?? "").Split(':');
                                     if (errvals.Count() > 1)
                                     {
                                         string[] errvalues = errvals[1].Split(',');
@@ -247,7 +247,7 @@ namespace INK1000.DriverUI.utl.PrinterControls
             }
             catch (Exception)
             {
-
+                bPrinterBusy = -1;
             }
 
 

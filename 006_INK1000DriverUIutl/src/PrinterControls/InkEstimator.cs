@@ -225,9 +225,9 @@ namespace INK1000.DriverUI.utl.PrinterControls
                 }
                 else
                 {
+                    string fullPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
                     try
                     {
-                        string fullPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
                         // The previous image is disposed before it is replaced, which releases its
                         // file.
                         if (SelectedImage != null)
@@ -241,9 +241,14 @@ namespace INK1000.DriverUI.utl.PrinterControls
                         //craete a prn file
                         print_to_file(fullPath);
                         // Blocks until the spooler has finished the print-to-file job, so the
-                        // temporary file is complete before it is read.
-                        while (UpdateFirmware.GetSpoolerJobCount(_props.PrinterName) > 0)
+                        // temporary file is complete before it is read; a job still queued after
+                        // a minute has stalled.
+                        for (int wait = 0; UpdateFirmware.GetSpoolerJobCount(_props.PrinterName) > 0; wait++)
+                        {
+                            if (wait == 600)
+                                throw new TimeoutException(Resources.TimedOutTryAgain);
                             Thread.Sleep(100);
+                        }
                         //open it
                         if (File.Exists(fullPath))
                         {
@@ -257,9 +262,12 @@ namespace INK1000.DriverUI.utl.PrinterControls
                             button_recalculate.Enabled = true;
                         }
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
-                        // ignored
+                        // The reason is shown, and a temporary print file that was written is
+                        // deleted where it can be.
+                        MessageBox.Show(this, ex.Message, _props.PrinterName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        try { File.Delete(fullPath); } catch (Exception) { }
                     }
                 }
             }
@@ -371,7 +379,7 @@ namespace INK1000.DriverUI.utl.PrinterControls
                 IntPtr hDevMode = printDocument.PrinterSettings.GetHdevmode(printDocument.PrinterSettings.DefaultPageSettings);
                 IntPtr pDM = GlobalLock(hDevMode);
                 PrinterDevmode.PropertiesToDevmode(pDM, _props);
-                GlobalUnlock(pDM);
+                GlobalUnlock(hDevMode);
                 printDocument.PrinterSettings.SetHdevmode(hDevMode);
                 GlobalFree(hDevMode);
                 if (printDocument.PrinterSettings.IsValid)

@@ -145,7 +145,8 @@ namespace INK1000.DriverUI.utl.PrinterControls
             }
             else
             {
-                // Any exception from reading the file or sending leaves result false.
+                // Any exception from reading the file or sending leaves result false and ends the
+                // update as a failed send does.
                 try
                 {
                     byte[] getBytesFromFile = File.ReadAllBytes(strUpdateFilePath);
@@ -182,9 +183,16 @@ namespace INK1000.DriverUI.utl.PrinterControls
 
                                         // A status of 0 means finished only from BeginningUpdate
                                         // or FinalizingUpdate. While the stage is Updating it is
-                                        // ignored and polling continues.
+                                        // ignored and polling continues until the 250-second limit.
                                         if (Stage != UpdateStage.FinalizingUpdate && Stage != UpdateStage.BeginningUpdate)
+                                        {
+                                            if (elapsed.TotalSeconds > 250.0)
+                                            {
+                                                Stage = UpdateStage.UpdateTimedOut;
+                                                Updating = false;
+                                            }
                                             break;
+                                        }
                                         Stage = UpdateStage.UpdateComplete;
                                         Updating = false;
                                         result = true;
@@ -194,7 +202,7 @@ namespace INK1000.DriverUI.utl.PrinterControls
                                         Stage = UpdateStage.Updating;
                                         // The 250-second limit counts from UpdateStartTime, so it
                                         // includes the readiness checks and the file send. It is
-                                        // checked only here and in FinalizingUpdate.
+                                        // checked here, for a 0 while Updating and in FinalizingUpdate.
                                         if (elapsed.TotalSeconds > 250.0)
                                         {
                                             Stage = UpdateStage.UpdateTimedOut;
@@ -230,7 +238,9 @@ namespace INK1000.DriverUI.utl.PrinterControls
                 }
                 catch (Exception)
                 {
-
+                    Stage = UpdateStage.UpdateTimedOut;
+                    System.Threading.Thread.Sleep(2000);
+                    Updating = false;
                 }
 
 

@@ -239,10 +239,9 @@ namespace INK1000.DriverUI.utl.PrnTools {
                     nEnd += _end.Length;
                     nEndIndex = nEnd;
 
-                    using (MemoryStream ms = new MemoryStream(arInfo.Skip(nLayerStart).Take(nEnd - nLayerStart + 1).ToArray())) {
-                        Image = Image.FromStream(ms);
-                        
-                    }
+                    // GDI+ reads the stream for the image's whole life, so the stream is left open.
+                    MemoryStream ms = new MemoryStream(arInfo.Skip(nLayerStart).Take(nEnd - nLayerStart + 1).ToArray());
+                    Image = Image.FromStream(ms);
                 }
             }
             return nEndIndex;
