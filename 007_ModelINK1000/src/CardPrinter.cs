@@ -212,6 +212,12 @@ namespace Model_INK1000
                 InkWarning i = _lstInkWarning.FirstOrDefault(x => x.PrinterName == inkWarningStruct.PrinterName              // same printer
                                                                && x.InstallDate == inkWarningStruct.InstallDate             // same ink install date
                                                                && x.FillDate == inkWarningStruct.FillDate);                 // same ink fill date
+                // A code sets only its own field; the entry's other field is kept, so a low-ink and
+                // an expiration code in the same reply do not reset each other.
+                if (null != i && 0 == inkWarningStruct.InkLevel)
+                    inkWarningStruct.InkLevel = i.InkLevel;
+                if (null != i && 0 == inkWarningStruct.Expiration)
+                    inkWarningStruct.Expiration = i.Expiration;
                 if (null == i)
                 {
                     _lstInkWarning.Add(inkWarningStruct);
@@ -255,14 +261,14 @@ namespace Model_INK1000
                                                                                                      strPrinterName,
                                                                                                      System.Printing.PrintSystemDesiredAccess.AdministratePrinter))
                     {
-                        // Purge removes every job in the queue, not only nJobID, and it needs
+                        // Only the job nJobID is removed; removing another user's job needs
                         // administrator access to the printer.
-                        localPrinterQ.Purge();
+                        localPrinterQ.GetJob(nJobID).Cancel();
                     }
                 }
                 byte[] resultBytes = new byte[] { };
-                // An empty bidi query is sent after the purge. Any exception from the purge or
-                // this query is returned as -5.
+                // An empty bidi query is sent after the job is removed. Any exception from the
+                // removal or this query is returned as -5.
                 INK1000.DriverUI.dvm.BidiPrinter.QueryPrinter(strPrinterName, resultBytes, false);
             }
             catch (Exception)
@@ -571,6 +577,7 @@ namespace Model_INK1000
                             e.DoNotShow = true; // Disable any event for Low Ink 5%
                         }
                     }
+                    dlg.Dispose();
                     break;
             }
             return retVal;

@@ -199,6 +199,7 @@ namespace Model_INK1000
             }
             catch (Exception)
             {
+                nRet = -1;  // Unable to talk to printer
             }
             return nRet;
         }

@@ -64,13 +64,14 @@ namespace Model_INK1000
         }
 
         /// <summary>
-        /// Status-based events always carry ResponseType.Ignore; HelpFileID is left at 0 because
-        /// this overload does not set it.
+        /// Status-based events always carry ResponseType.Ignore; HelpFileID is set to -1, meaning
+        /// no help topic.
         /// </summary>
         public QueryEvent(int deviceID, String stringID, DeviceStatus eDevStatus, String description)
         {
             DeviceID = deviceID;
             StringID = stringID;
+            HelpFileID = -1;
             Response = ResponseType.Ignore;
             Description = description;
             DevStatus = eDevStatus;

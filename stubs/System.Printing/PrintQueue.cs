@@ -1,6 +1,6 @@
 // Stand-in for System.Printing (the Windows print spooler's managed API, which Mono lacks): the
-// print servers and a printer's queue, with the members the plug-in calls, over the spooler
-// stand-in (stubs/winspool) and so over the same spool folder.
+// print servers, a printer's queue and its jobs, with the members the plug-in calls, over the
+// spooler stand-in (stubs/winspool) and so over the same spool folder.
 using System.Runtime.InteropServices;
 
 namespace System.Printing
@@ -22,8 +22,6 @@ namespace System.Printing
 
     public class PrintQueue : IDisposable
     {
-        const uint PRINTER_CONTROL_PURGE = 3;
-
         [DllImport("winspool.drv", EntryPoint = "OpenPrinterA", CharSet = CharSet.Ansi, SetLastError = true, ExactSpelling = true)]
         static extern bool OpenPrinter(string szPrinter, out IntPtr hPrinter, IntPtr pDefault);
 
@@ -33,10 +31,10 @@ namespace System.Printing
         [DllImport("winspool.drv", EntryPoint = "EnumJobsA", SetLastError = true, ExactSpelling = true)]
         static extern bool EnumJobs(IntPtr hPrinter, uint FirstJob, uint NoJobs, uint Level, IntPtr pJob, uint cbBuf, out uint pcbNeeded, out uint pcReturned);
 
-        [DllImport("winspool.drv", EntryPoint = "SetPrinterA", SetLastError = true, ExactSpelling = true)]
-        static extern bool SetPrinter(IntPtr hPrinter, uint Level, IntPtr pPrinter, uint Command);
+        [DllImport("winspool.drv", EntryPoint = "SetJobA", SetLastError = true, ExactSpelling = true)]
+        internal static extern bool SetJob(IntPtr hPrinter, uint JobId, uint Level, IntPtr pJob, uint Command);
 
-        IntPtr _hPrinter;
+        internal IntPtr _hPrinter;
 
         public PrintQueue(PrintServer printServer, string printQueueName)
             : this(printServer, printQueueName, PrintSystemDesiredAccess.UsePrinter)
@@ -68,9 +66,9 @@ namespace System.Printing
             }
         }
 
-        public void Purge()
+        public PrintSystemJobInfo GetJob(int jobId)
         {
-            SetPrinter(_hPrinter, 0, IntPtr.Zero, PRINTER_CONTROL_PURGE);
+            return new PrintSystemJobInfo(this, jobId);
         }
 
         public void Dispose()
@@ -78,6 +76,27 @@ namespace System.Printing
             if (_hPrinter != IntPtr.Zero)
                 ClosePrinter(_hPrinter);
             _hPrinter = IntPtr.Zero;
+        }
+    }
+
+    public class PrintSystemJobInfo
+    {
+        const uint JOB_CONTROL_DELETE = 5;
+
+        readonly PrintQueue _queue;
+        readonly int _jobId;
+
+        internal PrintSystemJobInfo(PrintQueue queue, int jobId)
+        {
+            _queue = queue;
+            _jobId = jobId;
+        }
+
+        /// <summary>Removes the job from the queue.</summary>
+        public void Cancel()
+        {
+            if (!PrintQueue.SetJob(_queue._hPrinter, (uint)_jobId, 0, IntPtr.Zero, JOB_CONTROL_DELETE))
+                throw new InvalidOperationException("The job " + _jobId + " is not in the queue.");
         }
     }
 }

@@ -25,9 +25,10 @@
 #include <unistd.h>
 
 #define ERROR_INVALID_HANDLE 6
+#define ERROR_INVALID_PARAMETER 87
 #define ERROR_INSUFFICIENT_BUFFER 122
 #define ERROR_INVALID_PRINTER_NAME 1801
-#define PRINTER_CONTROL_PURGE 3
+#define JOB_CONTROL_DELETE 5
 
 typedef struct {
     char dir[PATH_MAX];
@@ -216,18 +217,14 @@ int EnumJobsA(PRINTER *p, uint32_t first, uint32_t count, uint32_t level, uint8_
     return 1;
 }
 
-int SetPrinterA(PRINTER *p, uint32_t level, void *info, uint32_t command)
+/* JOB_CONTROL_DELETE only: removes the job from the queue; a job that is not there fails. */
+int SetJobA(PRINTER *p, uint32_t jobId, uint32_t level, void *info, uint32_t command)
 {
-    uint32_t ids[1024];
     char file[PATH_MAX + 32];
     if (!p) { errno = ERROR_INVALID_HANDLE; return 0; }
-    if (command == PRINTER_CONTROL_PURGE) {
-        int n = job_ids(p, ids, 1024);
-        for (int i = 0; i < n; i++) {
-            snprintf(file, sizeof file, "%s/jobs/%u", p->dir, ids[i]); unlink(file);
-            snprintf(file, sizeof file, "%s/jobs/%u.user", p->dir, ids[i]); unlink(file);
-        }
-    }
+    snprintf(file, sizeof file, "%s/jobs/%u", p->dir, jobId);
+    if (command != JOB_CONTROL_DELETE || unlink(file) != 0) { errno = ERROR_INVALID_PARAMETER; return 0; }
+    snprintf(file, sizeof file, "%s/jobs/%u.user", p->dir, jobId); unlink(file);
     return 1;
 }
 

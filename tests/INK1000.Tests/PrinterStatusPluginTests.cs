@@ -68,13 +68,15 @@ namespace INK1000.Tests
         }
 
         [Fact]
-        public void CancelPurgesThePrintersQueue()
+        public void CancelRemovesOnlyThatJob()
         {
             var model = Plugin();
             string printer = Printers.Add("STATUS:2;");
-            INK1000.DriverUI.dvm.BidiPrinter.SendBytesToPrinter(printer, new byte[] { 1 }, 1);
+            INK1000.DriverUI.dvm.BidiPrinter.SendBytesToPrinter(printer, new byte[] { 49 }, 1);
+            INK1000.DriverUI.dvm.BidiPrinter.SendBytesToPrinter(printer, new byte[] { 50 }, 1);
             Assert.Equal(0, model.CancelPrintJob(printer, 1, "user"));
-            Assert.Empty(Directory.GetFiles(Path.Combine(Printers.Spool, printer, "jobs")));
+            Assert.Equal(new[] { "2" }, Printers.Jobs(printer));
+            Assert.Equal(-5, model.CancelPrintJob(printer, 1, "user"));
             Assert.Equal(-5, model.CancelPrintJob("no such printer", 1, "user"));
         }
 
