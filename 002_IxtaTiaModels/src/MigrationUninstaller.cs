@@ -127,12 +127,13 @@ namespace IxtaTia.Models
         private string GetValueFromRegKey(RegistryKey baseKey, string valueKeyPath, string valueName)
         {
             string appData = string.Empty;
-            // The opened subkey is not disposed here.
-            RegistryKey valueKey = baseKey.OpenSubKey(valueKeyPath);
-            if (valueKey != null)
+            using (RegistryKey valueKey = baseKey.OpenSubKey(valueKeyPath))
             {
-                // The cast throws if the value is not a string; a missing value gives null.
-                appData = (string)valueKey.GetValue(valueName);
+                if (valueKey != null)
+                {
+                    // The cast throws if the value is not a string; a missing value gives null.
+                    appData = (string)valueKey.GetValue(valueName);
+                }
             }
             return appData;
         }
@@ -151,19 +152,22 @@ namespace IxtaTia.Models
             bool is64Bit = Environment.Is64BitOperatingSystem;
 
             // The native view is searched first on 64-bit Windows, then the 32-bit view below.
-            RegistryKey baseKey = RegistryKey.OpenBaseKey(
+            using (RegistryKey baseKey = RegistryKey.OpenBaseKey(
                 RegistryHive.LocalMachine,
-                is64Bit ? RegistryView.Registry64 : RegistryView.Registry32);
-
-            appData = GetValueFromRegKey(baseKey, keyPath, valueName);
+                is64Bit ? RegistryView.Registry64 : RegistryView.Registry32))
+            {
+                appData = GetValueFromRegKey(baseKey, keyPath, valueName);
+            }
             // A 32-bit installer writes under the 32-bit view, so a miss in the native view is
             // retried there.
             if (string.IsNullOrEmpty(appData))
             {
-                baseKey = RegistryKey.OpenBaseKey(
+                using (RegistryKey baseKey = RegistryKey.OpenBaseKey(
                     RegistryHive.LocalMachine,
-                    RegistryView.Registry32);
-                appData = GetValueFromRegKey(baseKey, keyPath, valueName);
+                    RegistryView.Registry32))
+                {
+                    appData = GetValueFromRegKey(baseKey, keyPath, valueName);
+                }
             }
             return appData;
         }
@@ -187,7 +191,8 @@ namespace IxtaTia.Models
                     UninstallApplication currentApp = _uninstallApplications[0];
                     string messageText = $"{Resources.Waiting}: {currentApp.Name}";
                     OnExecutionProgress?.Invoke(this, new MessageEventArgs(messageText));
-                    // Read only from the 32-bit view, unlike the display name lookup.
+                    // Read from the 32-bit view, else from the 64-bit view, where the display name
+                    // lookup may have found the application.
                     string uninstallString = GetUninstallString(currentApp.Guid);
                     if (!string.IsNullOrEmpty(uninstallString))
                     {
@@ -200,7 +205,11 @@ namespace IxtaTia.Models
 
                         // Waits at most 300000 ms, five minutes, for the uninstaller process to
                         // exit.
-                        bool exited = Process.Start(psi).WaitForExit(UNINSTALL_TIMEOUT);
+                        bool exited;
+                        using (Process process = Process.Start(psi))
+                        {
+                            exited = process.WaitForExit(UNINSTALL_TIMEOUT);
+                        }
                         if (!exited)
                         {
                             string error = $"{messageText} - TIMEOUT!";
@@ -263,24 +272,33 @@ namespace IxtaTia.Models
                 // rethrown.
                 OnExecutionError?.Invoke(this, new MessageEventArgs(exception.Message));
             }
+            finally
+            {
+                // However the run ends, the model no longer reports it as running.
+                IsRunning = false;
+            }
         }
 
         private string GetUninstallString(string guid)
         {
-            RegistryKey baseKey = RegistryKey.OpenBaseKey(
-                RegistryHive.LocalMachine, RegistryView.Registry32);
-
-            var keyPath = $@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\{{{guid}}}";
-            var valueKey = baseKey.OpenSubKey(keyPath);
-
-            if (valueKey != null)
+            using (RegistryKey baseKey = RegistryKey.OpenBaseKey(
+                RegistryHive.LocalMachine, RegistryView.Registry32))
+            using (RegistryKey baseKey64 = RegistryKey.OpenBaseKey(
+                RegistryHive.LocalMachine, RegistryView.Registry64))
             {
-                return (string)valueKey.GetValue("UninstallString");
-            }
-            else
-            {
-                // An empty result tells the caller that no uninstaller can be launched.
-                return string.Empty;
+                var keyPath = $@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\{{{guid}}}";
+                using (var valueKey = baseKey.OpenSubKey(keyPath) ?? baseKey64.OpenSubKey(keyPath))
+                {
+                    if (valueKey != null)
+                    {
+                        return (string)valueKey.GetValue("UninstallString");
+                    }
+                    else
+                    {
+                        // An empty result tells the caller that no uninstaller can be launched.
+                        return string.Empty;
+                    }
+                }
             }
         }
     }
