@@ -465,7 +465,7 @@ namespace INK1000.DriverUI.tst.PrinterControls
                 var pointer = GlobalLock(devmode);
 
                 PrinterDevmode.PropertiesToDevmode(pointer, _printerProps);
-                GlobalUnlock(pointer);
+                GlobalUnlock(devmode);
                 // SetHdevmode copies the DEVMODE, so the handle from GetHdevmode can be freed only
                 // after this call.
                 prtDocument.PrinterSettings.SetHdevmode(devmode);
@@ -481,8 +481,9 @@ namespace INK1000.DriverUI.tst.PrinterControls
                     prtDocument.Print();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(this, ex.Message, _printerProps.PrinterName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             barButton_print.Enabled = true;
         }
@@ -537,8 +538,11 @@ namespace INK1000.DriverUI.tst.PrinterControls
             {
                 // Text is bold and starts at (10,10) in the target's units. Any exception, such as
                 // a font name that cannot be created, is swallowed and no text is drawn.
-                Font font = new Font(barEdit_font.EditValue.ToString(), FontSize, FontStyle.Bold);
-                g.DrawString(Properties.Resources.SampleText, font, new SolidBrush((Color)barEdit_color.EditValue), new PointF(10, 10));
+                using (Font font = new Font(barEdit_font.EditValue.ToString(), FontSize, FontStyle.Bold))
+                using (SolidBrush brush = new SolidBrush((Color)barEdit_color.EditValue))
+                {
+                    g.DrawString(Properties.Resources.SampleText, font, brush, new PointF(10, 10));
+                }
             }
             catch (Exception)
             { }

@@ -89,6 +89,7 @@ namespace INK1000.Tests
         {
             string printer = Printers.Add("STATUS:0;");
             var props = new PrinterProperties(printer);
+            string warning = null;
             Open(props, page =>
             {
                 var gallery = Ui.Field<GalleryControl>(page, "gallery_sampleCards");
@@ -96,9 +97,12 @@ namespace INK1000.Tests
                 Ui.Call(page, "pictureEdit_front_DragDrop", null, drop);
                 props.PrintLandscape = true;
                 var print = Ui.Field<BarButtonItem>(page, "barButton_print");
+                // Mono cannot print to the printer stand-in: the print fails, and says so.
+                Ui.WhenShown<Form>(box => warning = box.Text);
                 print.PerformClick();
                 Assert.True(print.Enabled);
             });
+            Assert.Equal(printer, warning);
             // The settings are saved for the driver before the document is set up.
             Assert.True(new PrinterProperties(printer).PrintLandscape);
         }
