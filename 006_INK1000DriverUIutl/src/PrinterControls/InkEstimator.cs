@@ -390,9 +390,9 @@ namespace INK1000.DriverUI.utl.PrinterControls
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // ignored
+                MessageBox.Show(this, ex.Message, _props.PrinterName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
