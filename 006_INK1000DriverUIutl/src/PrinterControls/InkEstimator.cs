@@ -341,7 +341,7 @@ namespace INK1000.DriverUI.utl.PrinterControls
             {
                 label_noImage.Visible = true;
             }
-            if (0 == job.processPrnData(prnBytes))
+            else if (0 == job.processPrnData(prnBytes))
             {
                 label_noImage.Visible = true;
             }
