@@ -12,28 +12,27 @@ namespace INK1000.DriverUI.utl {
 
 
         public static Assembly FindAssembly(object sender, System.ResolveEventArgs args) {
-            string ass_nm = new AssemblyName(args.Name).Name;
+            string assemblyName = new AssemblyName(args.Name).Name;
             // Ignore if not found.
-            Assembly tAss = null;
+            Assembly assembly = null;
             // A null result is cached too, so a name without an embedded resource is probed only
             // once.
-            if (_libs.TryGetValue(ass_nm, out tAss)) {
-                return tAss;
+            if (_libs.TryGetValue(assemblyName, out assembly)) {
+                return assembly;
             }
 
             // For simple name Foo this is INK1000.DriverUI.utl.Resources.Foo.dll.
-            string assResource = typeof(EmbeddedAssemblyLoader).Namespace + ".Resources." + ass_nm + ".dll";
+            string resourceName = typeof(EmbeddedAssemblyLoader).Namespace + ".Resources." + assemblyName + ".dll";
 
-            using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(assResource)) {
+            using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName)) {
                 if (stream != null) {
-                    var ab = new BinaryReader(stream).ReadBytes((int)stream.Length);
-                    tAss = Assembly.Load(ab);
+                    assembly = Assembly.Load(new BinaryReader(stream).ReadBytes((int)stream.Length));
                 }
             }
 
-            _libs[ass_nm] = tAss;
+            _libs[assemblyName] = assembly;
 
-            return tAss;
+            return assembly;
         }
 
 

@@ -193,13 +193,13 @@ namespace INK1000.DriverUI.utl.PrinterControls
         /// </summary>
         public static int IsPrinterReady(string strPrinterName)
         {
-            int bPrinterBusy = 0;
+            int nPrinterState = 0;
             try
             {
                 byte[] bReply = BidiPrinter.QueryPrinter(strPrinterName);
                 if (bReply.Length < 1)
                 {
-                    bPrinterBusy = -1;
+                    nPrinterState = -1;
                 }
                 else
                 {
@@ -218,7 +218,7 @@ namespace INK1000.DriverUI.utl.PrinterControls
                                 if ((nValue == 0) ||
                                     (nValue == 11))
                                 {
-                                    bPrinterBusy = 1;
+                                    nPrinterState = 1;
 
                                     string err = Array.Find(values, s => s.Contains("ERR:"));
 
@@ -233,7 +233,7 @@ namespace INK1000.DriverUI.utl.PrinterControls
                                             {
                                                 if ((1 == nValueErr) || (5 == nValueErr) || (10 == nValueErr))
                                                 {
-                                                    bPrinterBusy = 2;
+                                                    nPrinterState = 2;
                                                     break;
                                                 }
                                             }
@@ -247,11 +247,11 @@ namespace INK1000.DriverUI.utl.PrinterControls
             }
             catch (Exception)
             {
-                bPrinterBusy = -1;
+                nPrinterState = -1;
             }
 
 
-            return bPrinterBusy;
+            return nPrinterState;
         }
 
         protected override void Dispose(bool disposing)

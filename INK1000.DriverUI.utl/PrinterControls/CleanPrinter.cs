@@ -175,10 +175,10 @@ namespace INK1000.DriverUI.utl.PrinterControls
             // The command is sent as a PJL job in ASCII; the escape sequences open and close the
             // job, and the count passed below is the byte length of this array, not of the C#
             // string.
-            byte[] data1 = System.Text.Encoding.ASCII.GetBytes("\x1b%-12345X@PJL JOB\n@PJL ENTER LANGUAGE = CMD\nShutdown\n\x1b%-12345X@PJL EOJ\n");
+            byte[] command = System.Text.Encoding.ASCII.GetBytes("\x1b%-12345X@PJL JOB\n@PJL ENTER LANGUAGE = CMD\nShutdown\n\x1b%-12345X@PJL EOJ\n");
 
-            if (BidiPrinter.SendBytesToPrinter(_printerProps.PrinterName, data1,
-                (uint)data1.Count()))
+            if (BidiPrinter.SendBytesToPrinter(_printerProps.PrinterName, command,
+                (uint)command.Count()))
             {
                 // A successful send means only that the bytes were handed to the printer, so the
                 // platen prompt is shown without waiting for the printer to finish.

@@ -160,8 +160,8 @@ namespace INK1000.DriverUI.utl.PrinterControls
                         // divided by the largest plane's drop count. For example, 721,000,000 ×
                         // 0.9 = 648,900,000, and 648,900,000 / 100,000 drops gives 6489 cards. The
                         // int cast truncates the result.
-                        int estCarts = (int)((CartridgeDropCapacity - (CartridgeDropCapacity * 10m / 100m)) / dropCount);
-                        textEdit_cardCount.Text = estCarts.ToString();
+                        int estimatedCards = (int)((CartridgeDropCapacity - (CartridgeDropCapacity * 10m / 100m)) / dropCount);
+                        textEdit_cardCount.Text = estimatedCards.ToString();
                     }
 
                     //combine the color planes to a common image
@@ -176,9 +176,9 @@ namespace INK1000.DriverUI.utl.PrinterControls
                             // For landscape, the corner is rotated about the center and width and
                             // height are swapped, which turns the preview area by 90 degrees in
                             // place.
-                            Point p3 = PrnViewer.RotatePoint(PictureTopRight, PictureCenter, 270.0);
-                            pictureBox_printImage.Top = p3.Y;
-                            pictureBox_printImage.Left = p3.X;
+                            Point rotatedTopRight = PrnViewer.RotatePoint(PictureTopRight, PictureCenter, 270.0);
+                            pictureBox_printImage.Top = rotatedTopRight.Y;
+                            pictureBox_printImage.Left = rotatedTopRight.X;
                             pictureBox_printImage.Width = PictureHeight;
                             pictureBox_printImage.Height = PictureWidth;
                             // looks 180 from what it needs to be - so tweak it

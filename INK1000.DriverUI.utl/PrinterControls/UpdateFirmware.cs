@@ -97,11 +97,11 @@ namespace INK1000.DriverUI.utl.PrinterControls
             int nJobs = 0;
 
             //  using - dispose automatically
-            using (LocalPrintServer gPrintServer = new LocalPrintServer())
+            using (LocalPrintServer printServer = new LocalPrintServer())
             {
-                using (PrintQueue gQueue = new PrintQueue(gPrintServer, strPrinterName))
+                using (PrintQueue printQueue = new PrintQueue(printServer, strPrinterName))
                 {                    
-                    nJobs = gQueue.NumberOfJobs;
+                    nJobs = printQueue.NumberOfJobs;
                 }
             }
 
@@ -149,10 +149,10 @@ namespace INK1000.DriverUI.utl.PrinterControls
                 // update as a failed send does.
                 try
                 {
-                    byte[] getBytesFromFile = File.ReadAllBytes(strUpdateFilePath);
+                    byte[] firmware = File.ReadAllBytes(strUpdateFilePath);
                     // A failed send is reported with the timed-out stage, since there is no
                     // separate send-failure stage.
-                    if (BidiPrinter.SendBytesToPrinter(PrinterName, getBytesFromFile, (UInt32)getBytesFromFile.Length) == false)
+                    if (BidiPrinter.SendBytesToPrinter(PrinterName, firmware, (UInt32)firmware.Length) == false)
                     {
                         Stage = UpdateStage.UpdateTimedOut;
                         System.Threading.Thread.Sleep(2000);
@@ -264,17 +264,17 @@ namespace INK1000.DriverUI.utl.PrinterControls
             {
                 string stringStatus = System.Text.Encoding.UTF8.GetString(byteStatus, 0, byteStatus.Length);
                 string[] szDataItems = stringStatus.Split(';');
-                string zzz = System.Array.Find(szDataItems, s => s.Contains("STATUS:"));
-                if (zzz != null)
+                string statusItem = System.Array.Find(szDataItems, s => s.Contains("STATUS:"));
+                if (statusItem != null)
                 {
-                    string[] zz = zzz.Split(':');
-                    if (zz.Count() > 1)
+                    string[] statusFields = statusItem.Split(':');
+                    if (statusFields.Count() > 1)
                     {
-                        if (string.IsNullOrEmpty(zz[1]))
+                        if (string.IsNullOrEmpty(statusFields[1]))
                             nStatus = 0;
                         else
                         {
-                            if (int.TryParse(zz[1], out nStatus) == false)
+                            if (int.TryParse(statusFields[1], out nStatus) == false)
                                 nStatus = -1;
                         }
                     }

@@ -41,7 +41,7 @@ namespace INK1000.DriverUI.utl.PrnTools {
             Bitmap bmpMagenta = null;
             Bitmap bmpYellow = null;
 
-            // ProccessImgPass adds to these counters across all layers, so they are reset before
+            // ProcessImgPass adds to these counters across all layers, so they are reset before
             // each call.
             _dotCountCyan = _dotCountMagenta = _dotCountYellow = 0;
 
@@ -91,7 +91,7 @@ namespace INK1000.DriverUI.utl.PrnTools {
 
             var rc = new Rectangle(0, 0, _lstLayer[0].Image.Width, _lstLayer[0].Image.Height);
 
-            // Planes start white because ProccessImgPass paints only inked pixels.
+            // Planes start white because ProcessImgPass paints only inked pixels.
             using (Graphics gr = Graphics.FromImage(gcCyan.Bitmap)) {
                 gr.FillRectangle(Brushes.White, rc);
             }
@@ -104,9 +104,9 @@ namespace INK1000.DriverUI.utl.PrnTools {
 
 
             
-            foreach (var lst in _lstLayer) {
-                using (DirectBitmap gcSrc = new DirectBitmap((Bitmap)lst.Image)) {
-                    ProccessImgPass(gcSrc, lst.Offset, gcCyan, gcMagenta, gcYellow);
+            foreach (var layer in _lstLayer) {
+                using (DirectBitmap gcSrc = new DirectBitmap((Bitmap)layer.Image)) {
+                    ProcessImgPass(gcSrc, layer.Offset, gcCyan, gcMagenta, gcYellow);
                 }
             }
 
@@ -134,7 +134,7 @@ namespace INK1000.DriverUI.utl.PrnTools {
         /// 0 lands on plane row 100. Rows below the plane's bottom and columns past its width are
         /// skipped.
         /// </summary>
-        private void ProccessImgPass(DirectBitmap gcSrc, int nOffset, DirectBitmap gcCyan, DirectBitmap gcMagenta, DirectBitmap gcYellow) {
+        private void ProcessImgPass(DirectBitmap gcSrc, int nOffset, DirectBitmap gcCyan, DirectBitmap gcMagenta, DirectBitmap gcYellow) {
             Color imgWhite = Color.FromArgb(255, 255, 255);      // 255, 255, 255
             Color imgBlack = Color.FromArgb(0, 0, 0);           // 0, 0, 0
             Color imgRed = Color.FromArgb(255, 0, 0);           // 255, 0, 0
@@ -230,11 +230,11 @@ namespace INK1000.DriverUI.utl.PrnTools {
         public int processLayerData(byte[] arInfo) {
             int nEndIndex = 0;
             Offset = findOffset(arInfo);
-            BoyerMoore m = new BoyerMoore(_hdr, arInfo);
-            int nLayerStart = m.Match();
+            BoyerMoore headerSearch = new BoyerMoore(_hdr, arInfo);
+            int nLayerStart = headerSearch.Match();
             if (0 < nLayerStart) {
-                BoyerMoore e = new BoyerMoore(_end, arInfo);
-                int nEnd = e.Match();
+                BoyerMoore endSearch = new BoyerMoore(_end, arInfo);
+                int nEnd = endSearch.Match();
                 if (0 < nEnd) {
                     nEnd += _end.Length;
                     nEndIndex = nEnd;
@@ -259,9 +259,9 @@ namespace INK1000.DriverUI.utl.PrnTools {
             while (binReader.BaseStream.Position < binReader.BaseStream.Length) {
                 string block = new string(binReader.ReadChars(1024));
                 if (0 < block.IndexOf(_vertPos)) {
-                    foreach (string hdr in block.Split('\n')) {
-                        if (0 < hdr.IndexOf(_vertPos)) {
-                            string[] strs = hdr.Split('=');
+                    foreach (string line in block.Split('\n')) {
+                        if (0 < line.IndexOf(_vertPos)) {
+                            string[] strs = line.Split('=');
                             if (2 > strs.Count()) {
                                 break;
                             }
