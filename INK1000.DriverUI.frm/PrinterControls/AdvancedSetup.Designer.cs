@@ -214,7 +214,7 @@ namespace INK1000.DriverUI.frm.PrinterControls
             0,
             0,
             0});
-            this.spinEdit_layerCount.EditValueChanged += new System.EventHandler(this.spinEdit_layerCountDraft_EditValueChanged);
+            this.spinEdit_layerCount.EditValueChanged += new System.EventHandler(this.spinEdit_layerCount_EditValueChanged);
             // 
             // xtraTabControl_advancedSetup
             // 

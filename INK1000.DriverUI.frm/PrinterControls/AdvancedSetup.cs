@@ -75,7 +75,7 @@ namespace INK1000.DriverUI.frm.PrinterControls
         void comboBox_printMode_SelectedIndexChanged(object sender, EventArgs e)
         {
             string value = "";
-            string[] sizes;
+            string[] fields;
             int nColumn = 0;
 
             // The combo has no selection until InitializeView matches a mode, and there is nothing
@@ -86,7 +86,7 @@ namespace INK1000.DriverUI.frm.PrinterControls
             string cardType = ""; // the name the settings tables use
             _printerProps.RipConfig.GetPropValue(RipProps.CardType, ref cardType);
 
-            RipPrintMode printMode = (RipPrintMode)((ComboBoxItem)(comboBox_printMode.SelectedItem as ImageComboBoxItem)).Value;
+            RipPrintMode printMode = (RipPrintMode)((ComboBoxItem)comboBox_printMode.SelectedItem).Value;
             switch (printMode)
             {
                 // Each table row reads "CardType,fast,normal,premium" and rows are joined by ';'.
@@ -102,15 +102,15 @@ namespace INK1000.DriverUI.frm.PrinterControls
 
             if (_printerProps.RipConfig.GetPropValue(RipProps.LayerCount, ref value))
             {
-                foreach (string pair in value.Split(new char[] { ';' }))
+                foreach (string row in value.Split(new char[] { ';' }))
                 {
-                    sizes = pair.Split(new char[] { ',' });
-                    if (sizes[0] == cardType.ToString())
+                    fields = row.Split(new char[] { ',' });
+                    if (fields[0] == cardType)
                     {
                         // Setting the spin raises its EditValueChanged handler, which writes the
                         // same value back into this column. Only the first row for the card type
                         // is used. If no row matches, the spin keeps its old value.
-                        spinEdit_layerCount.Value = Convert.ToInt32(sizes[nColumn]);
+                        spinEdit_layerCount.Value = Convert.ToInt32(fields[nColumn]);
                         break;
                     }
                 }
@@ -118,12 +118,12 @@ namespace INK1000.DriverUI.frm.PrinterControls
 
             if (_printerProps.RipConfig.GetPropValue(RipProps.LayerDelay, ref value))
             {
-                foreach (string pair in value.Split(new char[] { ';' }))
+                foreach (string row in value.Split(new char[] { ';' }))
                 {
-                    sizes = pair.Split(new char[] { ',' });
-                    if (sizes[0] == cardType.ToString())
+                    fields = row.Split(new char[] { ',' });
+                    if (fields[0] == cardType)
                     {
-                        spinEdit_layerDelay.Value = Convert.ToInt32(sizes[nColumn]);
+                        spinEdit_layerDelay.Value = Convert.ToInt32(fields[nColumn]);
                         break;
                     }
                 }
@@ -131,15 +131,15 @@ namespace INK1000.DriverUI.frm.PrinterControls
 
             if (_printerProps.RipConfig.GetPropValue(RipProps.GammaTable, ref value))
             {
-                foreach (string pair in value.Split(new char[] { ';' }))
+                foreach (string row in value.Split(new char[] { ';' }))
                 {
-                    sizes = pair.Split(new char[] { ',' });
-                    if (sizes[0] == cardType.ToString())
+                    fields = row.Split(new char[] { ',' });
+                    if (fields[0] == cardType)
                     {
                         // The table stores 2.0 minus the displayed gamma, so a stored 0.8 shows as
                         // 1.2. Parsing uses en-US so "0.8" reads the same whatever the user's
                         // locale.
-                        double dGammaTable = 2.0 - Convert.ToDouble(sizes[nColumn], CultureInfo.GetCultureInfo("en-US"));
+                        double dGammaTable = 2.0 - Convert.ToDouble(fields[nColumn], CultureInfo.GetCultureInfo("en-US"));
                         spinEdit_gamma.Value = (decimal)dGammaTable;
                         // Gamma is the last table read, so returning here ends the method the same
                         // way a break would.
@@ -154,7 +154,7 @@ namespace INK1000.DriverUI.frm.PrinterControls
             configuration.OnClose(sender, e);
         }
 
-        void spinEdit_layerCountDraft_EditValueChanged(object sender, EventArgs e)
+        void spinEdit_layerCount_EditValueChanged(object sender, EventArgs e)
         {
             string value = "";
             string cardType = ""; // the name the settings tables use
@@ -165,7 +165,7 @@ namespace INK1000.DriverUI.frm.PrinterControls
             {
                 if (_printerProps.RipConfig.GetPropValue(RipProps.LayerCount, ref value))
                 {
-                    RipPrintMode printMode = (RipPrintMode)((ComboBoxItem)(comboBox_printMode.SelectedItem as ImageComboBoxItem)).Value;
+                    RipPrintMode printMode = (RipPrintMode)((ComboBoxItem)comboBox_printMode.SelectedItem).Value;
                     int nColumn = -1;
                     switch (printMode)
                     {
@@ -175,20 +175,20 @@ namespace INK1000.DriverUI.frm.PrinterControls
                         default: nColumn = 2; break;
                     }
 
-                    string[] pairs = value.Split(new char[] { ';' });
+                    string[] rows = value.Split(new char[] { ';' });
 
-                    for (int i = 0; i < pairs.Count(); i++)
+                    for (int i = 0; i < rows.Count(); i++)
                     {
-                        string[] sizes = pairs[i].Split(new char[] { ',' });
-                        if (sizes[0] == cardType.ToString())
+                        string[] fields = rows[i].Split(new char[] { ',' });
+                        if (fields[0] == cardType)
                         {
                             // Only the current mode's column of the matching row changes. The rest
                             // of the table is rejoined unchanged.
-                            sizes[nColumn] = spinEdit_layerCount.Value.ToString();
-                            pairs[i] = String.Join(",", sizes);
+                            fields[nColumn] = spinEdit_layerCount.Value.ToString();
+                            rows[i] = String.Join(",", fields);
                             _printerProps.RipConfig.SetPropValue(
                                 RipProps.LayerCount,
-                                String.Join(";", pairs));
+                                String.Join(";", rows));
                             break;
                         }
                     }
@@ -205,7 +205,7 @@ namespace INK1000.DriverUI.frm.PrinterControls
             {
                 if (_printerProps.RipConfig.GetPropValue(RipProps.LayerDelay, ref value))
                 {
-                    RipPrintMode printMode = (RipPrintMode)((ComboBoxItem)(comboBox_printMode.SelectedItem as ImageComboBoxItem)).Value;
+                    RipPrintMode printMode = (RipPrintMode)((ComboBoxItem)comboBox_printMode.SelectedItem).Value;
                     int nColumn = -1;
                     switch (printMode)
                     {
@@ -215,17 +215,17 @@ namespace INK1000.DriverUI.frm.PrinterControls
                         default: nColumn = 2; break;
                     }
 
-                    string[] pairs = value.Split(new char[] { ';' });
+                    string[] rows = value.Split(new char[] { ';' });
 
-                    for (int i = 0; i < pairs.Count(); i++)
+                    for (int i = 0; i < rows.Count(); i++)
                     {
-                        string[] sizes = pairs[i].Split(new char[] { ',' });
-                        if (sizes[0] == cardType.ToString())
+                        string[] fields = rows[i].Split(new char[] { ',' });
+                        if (fields[0] == cardType)
                         {
-                            sizes[nColumn] = spinEdit_layerDelay.Value.ToString();
-                            pairs[i] = String.Join(",", sizes);
+                            fields[nColumn] = spinEdit_layerDelay.Value.ToString();
+                            rows[i] = String.Join(",", fields);
                             _printerProps.RipConfig.SetPropValue(
-                                RipProps.LayerDelay, String.Join(";", pairs));
+                                RipProps.LayerDelay, String.Join(";", rows));
                             break;
                         }
                     }
@@ -242,7 +242,7 @@ namespace INK1000.DriverUI.frm.PrinterControls
             {
                 if (_printerProps.RipConfig.GetPropValue(RipProps.GammaTable, ref value))
                 {
-                    RipPrintMode printMode = (RipPrintMode)((ComboBoxItem)(comboBox_printMode.SelectedItem as ImageComboBoxItem)).Value;
+                    RipPrintMode printMode = (RipPrintMode)((ComboBoxItem)comboBox_printMode.SelectedItem).Value;
                     int nColumn = -1;
                     switch (printMode)
                     {
@@ -252,22 +252,22 @@ namespace INK1000.DriverUI.frm.PrinterControls
                         default: nColumn = 2; break;
                     }
 
-                    string[] pairs = value.Split(new char[] { ';' });
+                    string[] rows = value.Split(new char[] { ';' });
 
-                    for (int i = 0; i < pairs.Count(); i++)
+                    for (int i = 0; i < rows.Count(); i++)
                     {
-                        string[] sizes = pairs[i].Split(new char[] { ',' });
-                        if (sizes[0] == cardType.ToString())
+                        string[] fields = rows[i].Split(new char[] { ',' });
+                        if (fields[0] == cardType)
                         {
                             double dGammaTable = (double)spinEdit_gamma.Value;
                             dGammaTable = 2.0 - dGammaTable;
                             // Store the inverse of the displayed value with one decimal and a '.'
                             // separator, so the en-US parse on load round-trips. A displayed 1.2
                             // is written as "0.8".
-                            sizes[nColumn] = String.Format(CultureInfo.GetCultureInfo("en-US"), "{0:0.0}", dGammaTable);
-                            pairs[i] = String.Join(",", sizes);
+                            fields[nColumn] = String.Format(CultureInfo.GetCultureInfo("en-US"), "{0:0.0}", dGammaTable);
+                            rows[i] = String.Join(",", fields);
                             _printerProps.RipConfig.SetPropValue(
-                                RipProps.GammaTable, String.Join(";", pairs));
+                                RipProps.GammaTable, String.Join(";", rows));
                             break;
                         }
                     }
@@ -281,7 +281,7 @@ namespace INK1000.DriverUI.frm.PrinterControls
             string defaultValue = "";
 
             // This reads the combo's selection, so a print mode must already be selected.
-            RipPrintMode printMode = (RipPrintMode)((ComboBoxItem)(comboBox_printMode.SelectedItem as ImageComboBoxItem)).Value;
+            RipPrintMode printMode = (RipPrintMode)((ComboBoxItem)comboBox_printMode.SelectedItem).Value;
             int nColumn = -1;
             switch (printMode)
             {
@@ -300,20 +300,20 @@ namespace INK1000.DriverUI.frm.PrinterControls
                 // Find the row index in the default table, then overwrite the same index in the
                 // current table. Both tables must list card types in the same order, or the
                 // default lands in another card's row.
-                string[] pairs = defaultValue.Split(new char[] { ';' });
+                string[] rows = defaultValue.Split(new char[] { ';' });
 
-                for (int i = 0; i < pairs.Count(); i++)
+                for (int i = 0; i < rows.Count(); i++)
                 {
-                    string[] sizes = pairs[i].Split(new char[] { ',' });
-                    if (sizes[0] == cardType.ToString())
+                    string[] fields = rows[i].Split(new char[] { ',' });
+                    if (fields[0] == cardType)
                     {
-                        defaultValue = sizes[nColumn];
-                        pairs = value.Split(new char[] { ';' });
-                        sizes = pairs[i].Split(new char[] { ',' });
-                        sizes[nColumn] = defaultValue;
-                        pairs[i] = String.Join(",", sizes);
+                        defaultValue = fields[nColumn];
+                        rows = value.Split(new char[] { ';' });
+                        fields = rows[i].Split(new char[] { ',' });
+                        fields[nColumn] = defaultValue;
+                        rows[i] = String.Join(",", fields);
                         if (_printerProps.RipConfig.SetPropValue(
-                            RipProps.LayerCount, String.Join(";", pairs)))
+                            RipProps.LayerCount, String.Join(";", rows)))
                             break;
                         else
                             break;
@@ -324,20 +324,20 @@ namespace INK1000.DriverUI.frm.PrinterControls
             if (_printerProps.RipConfig.GetDefaultValue(RipProps.LayerDelay, ref defaultValue) &&
                 _printerProps.RipConfig.GetPropValue(RipProps.LayerDelay, ref value))
             {
-                string[] pairs = defaultValue.Split(new char[] { ';' });
+                string[] rows = defaultValue.Split(new char[] { ';' });
 
-                for (int i = 0; i < pairs.Count(); i++)
+                for (int i = 0; i < rows.Count(); i++)
                 {
-                    string[] sizes = pairs[i].Split(new char[] { ',' });
-                    if (sizes[0] == cardType.ToString())
+                    string[] fields = rows[i].Split(new char[] { ',' });
+                    if (fields[0] == cardType)
                     {
-                        defaultValue = sizes[nColumn];
-                        pairs = value.Split(new char[] { ';' });
-                        sizes = pairs[i].Split(new char[] { ',' });
-                        sizes[nColumn] = defaultValue;
-                        pairs[i] = String.Join(",", sizes);
+                        defaultValue = fields[nColumn];
+                        rows = value.Split(new char[] { ';' });
+                        fields = rows[i].Split(new char[] { ',' });
+                        fields[nColumn] = defaultValue;
+                        rows[i] = String.Join(",", fields);
                         if (_printerProps.RipConfig.SetPropValue(
-                            RipProps.LayerDelay, String.Join(";", pairs)))
+                            RipProps.LayerDelay, String.Join(";", rows)))
                             break;
                         else
                             break;
@@ -348,20 +348,20 @@ namespace INK1000.DriverUI.frm.PrinterControls
             if (_printerProps.RipConfig.GetDefaultValue(RipProps.GammaTable, ref defaultValue) &&
                 _printerProps.RipConfig.GetPropValue(RipProps.GammaTable, ref value))
             {
-                string[] pairs = defaultValue.Split(new char[] { ';' });
+                string[] rows = defaultValue.Split(new char[] { ';' });
 
-                for (int i = 0; i < pairs.Count(); i++)
+                for (int i = 0; i < rows.Count(); i++)
                 {
-                    string[] sizes = pairs[i].Split(new char[] { ',' });
-                    if (sizes[0] == cardType.ToString())
+                    string[] fields = rows[i].Split(new char[] { ',' });
+                    if (fields[0] == cardType)
                     {
-                        defaultValue = sizes[nColumn];
-                        pairs = value.Split(new char[] { ';' });
-                        sizes = pairs[i].Split(new char[] { ',' });
-                        sizes[nColumn] = defaultValue;
-                        pairs[i] = String.Join(",", sizes);
+                        defaultValue = fields[nColumn];
+                        rows = value.Split(new char[] { ';' });
+                        fields = rows[i].Split(new char[] { ',' });
+                        fields[nColumn] = defaultValue;
+                        rows[i] = String.Join(",", fields);
                         if (_printerProps.RipConfig.SetPropValue(
-                            RipProps.GammaTable, String.Join(";", pairs)))
+                            RipProps.GammaTable, String.Join(";", rows)))
                             break;
                         else
                             break;
@@ -444,9 +444,9 @@ namespace INK1000.DriverUI.frm.PrinterControls
             _printerProps.DeviceConfig.StandbyMinutes = (int)spinEdit_minutes_standby.Value;
             // The command is wrapped in a PJL job with the UEL escape on both ends, and it is sent
             // as ASCII bytes.
-            byte[] json = System.Text.Encoding.ASCII.GetBytes(strSleepMode);
+            byte[] command = System.Text.Encoding.ASCII.GetBytes(strSleepMode);
 
-            BidiPrinter.QueryPrinter(_printerProps.PrinterName, json, true);
+            BidiPrinter.QueryPrinter(_printerProps.PrinterName, command, true);
 
             strSleepMode = "\x1B%-12345X@PJL JOB\n@PJL ENTER LANGUAGE = CMD\nSetDeepPowerSaveTimeout, ";
             // The deep-sleep timeout counts from idle, so it is standby plus the extra sleep
@@ -458,9 +458,9 @@ namespace INK1000.DriverUI.frm.PrinterControls
             // The total is stored even when sleep is disabled, so InitializeView can recover the
             // extra minutes by subtraction.
             _printerProps.DeviceConfig.SleepMinutes = (int)(spinEdit_minutes_sleep.Value + spinEdit_minutes_standby.Value);
-            json = System.Text.Encoding.ASCII.GetBytes(strSleepMode);
+            command = System.Text.Encoding.ASCII.GetBytes(strSleepMode);
 
-            BidiPrinter.QueryPrinter(_printerProps.PrinterName, json, true);
+            BidiPrinter.QueryPrinter(_printerProps.PrinterName, command, true);
 
             btn_savePower.Enabled = true;
         }

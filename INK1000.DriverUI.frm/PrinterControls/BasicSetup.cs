@@ -343,14 +343,14 @@ namespace INK1000.DriverUI.frm.PrinterControls
 		/// </summary>
 		private void AddLabel(RichEditControl richEditControl, string strLabel, float fontSize, bool bErasePrev = false, int nNewLine = 1, bool bBold = false, Color clr = new Color())
 		{
-            richEditControl.Document.DefaultCharacterProperties.FontSize = (float?)richEditControl.Font.Size;
+            richEditControl.Document.DefaultCharacterProperties.FontSize = richEditControl.Font.Size;
 			if (bErasePrev)
 			{
 				richEditControl.Text = "";
 			}
 			int nCaretPosStart = richEditControl.Document.CaretPosition.ToInt();
 			int nLength = strLabel.Length;
-            richEditControl.Document.DefaultCharacterProperties.FontSize = (float?)richEditControl.Font.Size;
+            richEditControl.Document.DefaultCharacterProperties.FontSize = richEditControl.Font.Size;
             richEditControl.Document.InsertText(richEditControl.Document.CaretPosition, strLabel);
 			for (int i = 0; i < nNewLine; ++i)
 			{
@@ -740,7 +740,7 @@ namespace INK1000.DriverUI.frm.PrinterControls
                         {
                             using (RegistryKey linksKey = key.OpenSubKey(urlLink))
                             {
-                                UrlNode urlNode = new UrlNode(urlLink.ToString(), true, "");
+                                UrlNode urlNode = new UrlNode(urlLink, true, "");
                                 urlTreeList.Add(urlNode);
                                 foreach (string valueName in linksKey.GetValueNames())
                                 {

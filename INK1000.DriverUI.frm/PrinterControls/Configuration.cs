@@ -157,14 +157,14 @@ namespace INK1000.DriverUI.frm.PrinterControls
                 if (System.Globalization.RegionInfo.CurrentRegion.IsMetric)
                 {
                     this.label_pageSize.Text = label_pageSize.Text.Split(':')[0] + ": (" + 
-                        PageSetup.MiconsToMillimeters(System.Convert.ToInt32(sPgHeight)) + " x " + 
-                        PageSetup.MiconsToMillimeters(System.Convert.ToInt32(sPgWidth)) + " mm)";
+                        PageSetup.MicronsToMillimeters(System.Convert.ToInt32(sPgHeight)) + " x " + 
+                        PageSetup.MicronsToMillimeters(System.Convert.ToInt32(sPgWidth)) + " mm)";
                 }
                 else
                 {
                     this.label_pageSize.Text = label_pageSize.Text.Split(':')[0] + ": (" + 
-                        PageSetup.MiconsToInches(System.Convert.ToInt32(sPgHeight)).ToString("##.###") + "\" x " + 
-                        PageSetup.MiconsToInches(System.Convert.ToInt32(sPgWidth)).ToString("##.###") + "\")";
+                        PageSetup.MicronsToInches(System.Convert.ToInt32(sPgHeight)).ToString("##.###") + "\" x " + 
+                        PageSetup.MicronsToInches(System.Convert.ToInt32(sPgWidth)).ToString("##.###") + "\")";
                 }
             }
 
@@ -350,7 +350,7 @@ namespace INK1000.DriverUI.frm.PrinterControls
 
             DevExpress.XtraRichEdit.API.Native.DocumentRange range = this.richEdit_details.Document.CreateRange(this.richEdit_details.Document.CreatePosition(startPos), length);
             DevExpress.XtraRichEdit.API.Native.CharacterProperties cp = richEdit_details.Document.BeginUpdateCharacters(range);
-            cp.FontSize = (float)fontSize;
+            cp.FontSize = fontSize;
             cp.Bold = bBold;
             cp.ForeColor = clr;
             this.richEdit_details.Document.EndUpdateCharacters(cp);
@@ -385,7 +385,7 @@ namespace INK1000.DriverUI.frm.PrinterControls
             DevExpress.XtraRichEdit.API.Native.CharacterProperties cp = richEdit_details.Document.BeginUpdateCharacters(range);
             // Headers are 10 pt bold and are followed by an extra blank line; other labels are 8
             // pt regular.
-            cp.FontSize = (float)(bHeader ? 10 : 8);
+            cp.FontSize = bHeader ? 10 : 8;
             cp.Bold = bHeader;
             richEdit_details.Document.EndUpdateCharacters(cp);
 
@@ -1003,7 +1003,7 @@ namespace INK1000.DriverUI.frm.PrinterControls
             IntPtr hPrinter;
             // OpenPrinter returns 0 on failure. The method then returns without a handle to close,
             // and the driver version stays empty.
-            if (OpenPrinter(_printerProps.PrinterName, out hPrinter, (IntPtr)0) == 0)
+            if (OpenPrinter(_printerProps.PrinterName, out hPrinter, IntPtr.Zero) == 0)
             {
                 int errorCode = Marshal.GetLastWin32Error();
                 return;
@@ -1018,7 +1018,7 @@ namespace INK1000.DriverUI.frm.PrinterControls
                 // This first call passes no buffer, only to learn cbNeeded. Either success or
                 // ERROR_INSUFFICIENT_BUFFER lets the sized call below go ahead; any other error
                 // leaves the driver version empty.
-                bool isSucceeded = GetPrinterDriver(hPrinter, (IntPtr)0, 6, (IntPtr)0, 0, out cbNeeded);
+                bool isSucceeded = GetPrinterDriver(hPrinter, IntPtr.Zero, 6, IntPtr.Zero, 0, out cbNeeded);
                 int nLastError = Marshal.GetLastWin32Error();
 
                 if ((isSucceeded == true) || (nLastError == 122/*ERROR_INSUFFICIENT_BUFFER*/ ))
@@ -1030,21 +1030,21 @@ namespace INK1000.DriverUI.frm.PrinterControls
                         IntPtr pAddr = Marshal.AllocHGlobal(cbNeeded);
 
                         // 2. now we call again GetPrinterDriver with this buffer. IT IS OUR RESPONSIBLITY TO CLEAN IT UP
-                        if (GetPrinterDriver(hPrinter, (IntPtr)0, 6, pAddr, cbNeeded, out returnCode))
+                        if (GetPrinterDriver(hPrinter, IntPtr.Zero, 6, pAddr, cbNeeded, out returnCode))
                         {
                             // PtrToStructure copies the strings into managed strings, so pAddr can
                             // be freed once this returns. The level passed to GetPrinterDriver (6)
                             // must match this struct's layout.
-                            DRIVER_INFO_6 tmpObj = (DRIVER_INFO_6)Marshal.PtrToStructure(pAddr, typeof(DRIVER_INFO_6));
+                            DRIVER_INFO_6 driverInfo = (DRIVER_INFO_6)Marshal.PtrToStructure(pAddr, typeof(DRIVER_INFO_6));
 
-                            int verLowPart = (int)tmpObj.dwlDriverVersion;
-                            int verHighPart = (int)(tmpObj.dwlDriverVersion >> 32);
+                            int verLowPart = (int)driverInfo.dwlDriverVersion;
+                            int verHighPart = (int)(driverInfo.dwlDriverVersion >> 32);
                             ushort verWord0 = (ushort)(verHighPart >> 16);
                             ushort verWord1 = (ushort)(verHighPart & 0x0000FFFF);
                             ushort verWord2 = (ushort)(verLowPart >> 16);
-                            ushort verWrod3 = (ushort)(verLowPart & 0x0000FFFF);
+                            ushort verWord3 = (ushort)(verLowPart & 0x0000FFFF);
 
-                            this.DetailDescription[ConfigDetails.DriverVersion] = verWord0 + "." + verWord1 + "." + verWord2 + "." + verWrod3;
+                            this.DetailDescription[ConfigDetails.DriverVersion] = verWord0 + "." + verWord1 + "." + verWord2 + "." + verWord3;
 
                             bool bIsDirty = _printerProps.IsDirty;
                             _printerProps.DeviceConfig.DriverVersion = this.DetailDescription[ConfigDetails.DriverVersion];
