@@ -126,7 +126,7 @@ namespace Model_INK1000
         const int _errorDateTime = 8;
         const int _errorInkExpire150 = 11;
         const int _errorInkExpire166 = 12;
-        const int _errorInkExpire183 = 13;
+        const int _errorInkExpire181 = 13;
         const int _errorHeating = 100;
         const int _errorOffline = 101;
         /// <summary>
@@ -137,16 +137,16 @@ namespace Model_INK1000
         readonly static List<QueryEvent> _lstErrors = new List<QueryEvent>()
         {
             new QueryEvent(1,                 "inkmissing",        ResponseType.NotResponding, "Ink Cartridge Missing"),
-            new QueryEvent(2,                 "inklow15",          ResponseType.Warning,       "Ink Cartridge low (<15% ink)"),
-            new QueryEvent(3,                 "inklow5",           ResponseType.NotResponding, "Ink Cartridge almost empty (<5% ink)"),
+            new QueryEvent(_errorInkLow15,    "inklow15",          ResponseType.Warning,       "Ink Cartridge low (<15% ink)"),
+            new QueryEvent(_errorInkLow5,     "inklow5",           ResponseType.NotResponding, "Ink Cartridge almost empty (<5% ink)"),
             new QueryEvent(5,                 "inkempty",          ResponseType.NotResponding, "Cartridge deactivated, empty"),
             new QueryEvent(7,                 "settimeanddate",    ResponseType.NotReady,      "Check PC Time and Date Settings (Current Date < 01 Jun2018)"),
-            new QueryEvent(8,                 "notimeanddate",     ResponseType.NotReady,      "Check PC Time and Date Settings(Bidirectional is turned off and no date is available)"),
+            new QueryEvent(_errorDateTime,    "notimeanddate",     ResponseType.NotReady,      "Check PC Time and Date Settings(Bidirectional is turned off and no date is available)"),
             new QueryEvent(9,                 "invalidtimeanddate",ResponseType.NotReady,      "Check PC Time and Date Settings(Delta date < 0)"),
             new QueryEvent(10,                "inkexpired",        ResponseType.NotResponding, "Cartridge Life Exceeded(First Installation and Delta Date > Cartridge Stock Life)"),
-            new QueryEvent(11,                "inkexpire150",      ResponseType.Warning,       "Ink Cartridge Expiration Soon(<=150 days)"),
-            new QueryEvent(12,                "inkexpire166",      ResponseType.Warning,       "Ink Cartridge Expiration Soon(<=166 days)"),
-            new QueryEvent(13,                "inkexpire181",      ResponseType.Warning,       "Ink Cartridge Expiration Soon(<=181 days)"),
+            new QueryEvent(_errorInkExpire150, "inkexpire150",     ResponseType.Warning,       "Ink Cartridge Expiration Soon(<=150 days)"),
+            new QueryEvent(_errorInkExpire166, "inkexpire166",     ResponseType.Warning,       "Ink Cartridge Expiration Soon(<=166 days)"),
+            new QueryEvent(_errorInkExpire181, "inkexpire181",     ResponseType.Warning,       "Ink Cartridge Expiration Soon(<=181 days)"),
             new QueryEvent(14,                "inkexpire191",      ResponseType.NotResponding, "Ink Cartridge Expired(<= 191 days)"),
             new QueryEvent(15,                "inkmodel",          ResponseType.NotReady,      "Model compatibility mismatch between printer and cartridge"),
             new QueryEvent(16,                "inksecurity",       ResponseType.NotReady,      "Security checksum mismatch between printer and cartridge"),
@@ -185,54 +185,54 @@ namespace Model_INK1000
         public bool ErrorCodeException(string strPrinterName, int nError, string str1284)
         {
             bool retVal = false;
-            InkWarning inkWarningStruct = null;
+            InkWarning inkWarning = null;
             switch (nError)
             {
                 case _errorInkLow15:
                 case _errorInkLow5:
                     // The InkWarning is built from the whole 1284 reply, and its install and fill
                     // dates come from that reply. They are the identity used for matching below.
-                    inkWarningStruct = new InkWarning(str1284);
-                    inkWarningStruct.PrinterName = strPrinterName;
-                    inkWarningStruct.InkLevel = nError;
+                    inkWarning = new InkWarning(str1284);
+                    inkWarning.PrinterName = strPrinterName;
+                    inkWarning.InkLevel = nError;
                     break;
                 case _errorInkExpire150:
                 case _errorInkExpire166:
-                case _errorInkExpire183:
-                    inkWarningStruct = new InkWarning(str1284);
-                    inkWarningStruct.PrinterName = strPrinterName;
-                    inkWarningStruct.Expiration = nError;
+                case _errorInkExpire181:
+                    inkWarning = new InkWarning(str1284);
+                    inkWarning.PrinterName = strPrinterName;
+                    inkWarning.Expiration = nError;
                     break;
             }
-            if (null != inkWarningStruct)
+            if (null != inkWarning)
             {
                 // Warnings are keyed by printer plus the cartridge's install and fill dates, so a
                 // new cartridge in the same printer gets a fresh entry and its warnings show
                 // again.
-                InkWarning i = _lstInkWarning.FirstOrDefault(x => x.PrinterName == inkWarningStruct.PrinterName              // same printer
-                                                               && x.InstallDate == inkWarningStruct.InstallDate             // same ink install date
-                                                               && x.FillDate == inkWarningStruct.FillDate);                 // same ink fill date
+                InkWarning knownWarning = _lstInkWarning.FirstOrDefault(x => x.PrinterName == inkWarning.PrinterName        // same printer
+                                                                          && x.InstallDate == inkWarning.InstallDate       // same ink install date
+                                                                          && x.FillDate == inkWarning.FillDate);           // same ink fill date
                 // A code sets only its own field; the entry's other field is kept, so a low-ink and
                 // an expiration code in the same reply do not reset each other.
-                if (null != i && 0 == inkWarningStruct.InkLevel)
-                    inkWarningStruct.InkLevel = i.InkLevel;
-                if (null != i && 0 == inkWarningStruct.Expiration)
-                    inkWarningStruct.Expiration = i.Expiration;
-                if (null == i)
+                if (null != knownWarning && 0 == inkWarning.InkLevel)
+                    inkWarning.InkLevel = knownWarning.InkLevel;
+                if (null != knownWarning && 0 == inkWarning.Expiration)
+                    inkWarning.Expiration = knownWarning.Expiration;
+                if (null == knownWarning)
                 {
-                    _lstInkWarning.Add(inkWarningStruct);
+                    _lstInkWarning.Add(inkWarning);
                 }
-                else if ((i.InkLevel != inkWarningStruct.InkLevel) || (i.Expiration != inkWarningStruct.Expiration))  // NOT same ink % OR new expiration
+                else if ((knownWarning.InkLevel != inkWarning.InkLevel) || (knownWarning.Expiration != inkWarning.Expiration))  // NOT same ink % OR new expiration
                 {
-                    i.InkLevel = inkWarningStruct.InkLevel;
-                    i.Expiration = inkWarningStruct.Expiration;
+                    knownWarning.InkLevel = inkWarning.InkLevel;
+                    knownWarning.Expiration = inkWarning.Expiration;
                 }
                 else
                 {
                     // A repeat of the same warning is suppressed. The exception is the 5% low-ink
                     // code, which stays visible until the user ticks "do not show" in the prompt.
                     if (_errorInkLow5 == nError)
-                        retVal = i.DoNotShow;
+                        retVal = knownWarning.DoNotShow;
                     else
                         retVal = true;
                 }
@@ -304,18 +304,18 @@ namespace Model_INK1000
             }
 
             eDevStatus = default(DeviceStatus); lstJobStatus = new List<QueryResponse>();
-            byte[] sstate = INK1000.DriverUI.dvm.BidiPrinter.QueryPrinter(strPrinterName);
+            byte[] bidiReply = INK1000.DriverUI.dvm.BidiPrinter.QueryPrinter(strPrinterName);
             // The same empty-reply rule as in QueryPrinterError: offline if jobs are queued,
             // otherwise -2.
-            if (0 >= sstate.Length)
+            if (0 >= bidiReply.Length)
             {
                 if (0 < GetSpoolerJobCount(strPrinterName))
                 {
                     // Only error 101 is looked up here, and it matches the offline status entry
                     // because both tables share that value.
-                    QueryEvent ude = _lstDeviceStatus.FirstOrDefault(x => x.DeviceID == _errorOffline);
-                    if (ude != null)
-                        lstJobStatus.Add(new QueryResponse((int)nLastJobID, strJobName, _errorOffline, ude.Response));
+                    QueryEvent queryEvent = _lstDeviceStatus.FirstOrDefault(x => x.DeviceID == _errorOffline);
+                    if (queryEvent != null)
+                        lstJobStatus.Add(new QueryResponse((int)nLastJobID, strJobName, _errorOffline, queryEvent.Response));
                     retVal = 0;
                 }
                 else
@@ -323,7 +323,7 @@ namespace Model_INK1000
             }
             else
             {
-                string s1284 = Encoding.UTF8.GetString(sstate, 0, sstate.Length);
+                string s1284 = Encoding.UTF8.GetString(bidiReply, 0, bidiReply.Length);
 
                 // Get Status
                 string statString = Array.Find(s1284.Split(new char[] { ';' }), s => s.Contains("STATUS:"));
@@ -357,15 +357,15 @@ namespace Model_INK1000
                             // A status code not in _lstDeviceStatus returns -4 from this lookup,
                             // but a response with a default ResponseType is still added below. The
                             // retVal that follows then overwrites the -4 with 0.
-                            QueryEvent getResponse = _lstDeviceStatus.FirstOrDefault(x => x.DeviceID == stat);
-                            if (null == getResponse)
+                            QueryEvent queryEvent = _lstDeviceStatus.FirstOrDefault(x => x.DeviceID == stat);
+                            if (null == queryEvent)
                             {
                                 retVal = -4; // QueryPrinterStatus Failure
                             }
                             else
                             {
-                                eDevStatus = getResponse.DevStatus;
-                                userResponse = getResponse.Response;
+                                eDevStatus = queryEvent.DevStatus;
+                                userResponse = queryEvent.Response;
                             }
                             lstJobStatus.Add(new QueryResponse((int)nLastJobID, strJobName, stat, userResponse));
                             retVal = 0;
@@ -387,17 +387,17 @@ namespace Model_INK1000
                 string strJobName = cachedJobNameID.Item1; nLastJobID = cachedJobNameID.Item2;
             }
 
-            byte[] sstate = INK1000.DriverUI.dvm.BidiPrinter.QueryPrinter(strPrinterName);
+            byte[] bidiReply = INK1000.DriverUI.dvm.BidiPrinter.QueryPrinter(strPrinterName);
             // An empty bidi reply with jobs still in the spooler means the printer is unreachable,
             // so it is reported as offline (101) rather than as a failure. With no jobs it returns
             // -2.
-            if (0 >= sstate.Length)
+            if (0 >= bidiReply.Length)
             {
                 if (0 < GetSpoolerJobCount(strPrinterName))
                 {
-                    QueryEvent getResponse = _lstErrors.FirstOrDefault(x => x.DeviceID == _errorOffline);
-                    if (getResponse != null)
-                        lstResponse.Add(new QueryResponse((int)nLastJobID, strPrinterName, _errorOffline, getResponse.Response));
+                    QueryEvent queryEvent = _lstErrors.FirstOrDefault(x => x.DeviceID == _errorOffline);
+                    if (queryEvent != null)
+                        lstResponse.Add(new QueryResponse((int)nLastJobID, strPrinterName, _errorOffline, queryEvent.Response));
                     retVal = 0;
                 }
                 else
@@ -405,7 +405,7 @@ namespace Model_INK1000
             }
             else
             {
-                string s1284 = Encoding.UTF8.GetString(sstate, 0, sstate.Length);
+                string s1284 = Encoding.UTF8.GetString(bidiReply, 0, bidiReply.Length);
 
                 // Filter
                 // 1. Booting is not an error and is handled in the status of the printer section
@@ -427,16 +427,16 @@ namespace Model_INK1000
                     // Get Errors
                     if (IsStatusPreheating(s1284))
                     {
-                        QueryEvent getResponse = _lstErrors.FirstOrDefault(x => x.DeviceID == _errorHeating);
-                        if (getResponse != null)
-                            lstResponse.Add(new QueryResponse((int)nLastJobID, strPrinterName, _errorHeating, getResponse.Response));
+                        QueryEvent queryEvent = _lstErrors.FirstOrDefault(x => x.DeviceID == _errorHeating);
+                        if (queryEvent != null)
+                            lstResponse.Add(new QueryResponse((int)nLastJobID, strPrinterName, _errorHeating, queryEvent.Response));
                     }
                     // Get Status
-                    string statString = Array.Find(s1284.Split(new char[] { ';' }), s => s.Contains("ERR:"));
-                    if (statString != null)
+                    string errString = Array.Find(s1284.Split(new char[] { ';' }), s => s.Contains("ERR:"));
+                    if (errString != null)
                     {
                         int err = 0;
-                        string[] tokens = statString.Split(new char[] { ':' });
+                        string[] tokens = errString.Split(new char[] { ':' });
                         if (1 < tokens.Count())
                         {
                             if (String.IsNullOrEmpty(tokens[1]))
@@ -459,15 +459,15 @@ namespace Model_INK1000
                                     else
                                     {
                                         ResponseType userResponse = default(ResponseType);
-                                        QueryEvent getResponse = _lstErrors.FirstOrDefault(x => x.DeviceID == err);
-                                        if (null == getResponse)
+                                        QueryEvent queryEvent = _lstErrors.FirstOrDefault(x => x.DeviceID == err);
+                                        if (null == queryEvent)
                                         {
                                             retVal = -4; // QueryPrinterError Failure
                                             break;
                                         }
                                         else
                                         {
-                                            userResponse = getResponse.Response;
+                                            userResponse = queryEvent.Response;
                                         }
                                         // Codes that ErrorCodeException reports as already seen
                                         // are dropped, so the same ink warning is not repeated on
@@ -490,8 +490,8 @@ namespace Model_INK1000
         {
             int retVal = -1; // unknown error
             string helpKeyName = "HelpFile";
-            QueryEvent eventString = _lstErrors.FirstOrDefault(x => x.DeviceID == nDeviceID);
-            if (eventString != null)
+            QueryEvent queryEvent = _lstErrors.FirstOrDefault(x => x.DeviceID == nDeviceID);
+            if (queryEvent != null)
             {
                 try
                 {
@@ -545,7 +545,7 @@ namespace Model_INK1000
             switch (nDeviceID)
             {
                 case 1:  // ink missing
-                case 3:  // ink low 5%
+                case _errorInkLow5:  // ink low 5%
                 case 4:
                 case 5:  // ink empty
                 case 10: // ink expired
@@ -571,10 +571,10 @@ namespace Model_INK1000
                     // and ErrorCodeException then suppresses repeats of that warning.
                     if (dlg.checkEdit_noPrompt.Checked)
                     {
-                        foreach (InkWarning e in _lstInkWarning.FindAll(x => (x.PrinterName == strPrinterName) &&
-                                                                             (x.InkLevel == _errorInkLow5)))
+                        foreach (InkWarning warning in _lstInkWarning.FindAll(x => (x.PrinterName == strPrinterName) &&
+                                                                                   (x.InkLevel == _errorInkLow5)))
                         {
-                            e.DoNotShow = true; // Disable any event for Low Ink 5%
+                            warning.DoNotShow = true; // Disable any event for Low Ink 5%
                         }
                     }
                     dlg.Dispose();
@@ -590,16 +590,16 @@ namespace Model_INK1000
             strDesc = Properties.Resources.ResourceManager.GetString("Event_General_desc") + " (" + nError.ToString() + ")";
             strCause = Properties.Resources.ResourceManager.GetString("Event_General_cause");
             strResolve = Properties.Resources.ResourceManager.GetString("Event_General_resolve");
-            var key = _lstErrors.FirstOrDefault(x => x.DeviceID == nError);
-            if (key != null)
+            var queryEvent = _lstErrors.FirstOrDefault(x => x.DeviceID == nError);
+            if (queryEvent != null)
             {
                 try
                 {
                     // A missing resource name returns null rather than throwing, so the result can
                     // be true with null strings.
-                    strDesc = Properties.Resources.ResourceManager.GetString("Event_" + key.StringID + "_desc");
-                    strCause = Properties.Resources.ResourceManager.GetString("Event_" + key.StringID + "_cause");
-                    strResolve = Properties.Resources.ResourceManager.GetString("Event_" + key.StringID + "_resolve");
+                    strDesc = Properties.Resources.ResourceManager.GetString("Event_" + queryEvent.StringID + "_desc");
+                    strCause = Properties.Resources.ResourceManager.GetString("Event_" + queryEvent.StringID + "_cause");
+                    strResolve = Properties.Resources.ResourceManager.GetString("Event_" + queryEvent.StringID + "_resolve");
                     retVal = true;
                 }
                 catch (Exception) { }
@@ -612,16 +612,16 @@ namespace Model_INK1000
         {
             bool retVal = false;
             strDesc = "";
-            var key = _lstDeviceStatus.FirstOrDefault(x => x.DeviceID == nStatus);
-            if (key == null)
+            var queryEvent = _lstDeviceStatus.FirstOrDefault(x => x.DeviceID == nStatus);
+            if (queryEvent == null)
             {
-                key = _lstDeviceStatus.FirstOrDefault(x => x.DeviceID == nStatus);
+                queryEvent = _lstDeviceStatus.FirstOrDefault(x => x.DeviceID == nStatus);
             }
-            if (key != null)
+            if (queryEvent != null)
             {
                 try
                 {
-                    strDesc = Properties.Resources.ResourceManager.GetString("Event_" + key.StringID + "_desc");
+                    strDesc = Properties.Resources.ResourceManager.GetString("Event_" + queryEvent.StringID + "_desc");
                     retVal = true;
                 }
                 catch (Exception) { }
@@ -660,12 +660,12 @@ namespace Model_INK1000
                             {
                                 break;
                             }
-                            QueryEvent getResponse = _lstErrors.FirstOrDefault(x => x.DeviceID == err);
-                            if (getResponse == null)
+                            QueryEvent queryEvent = _lstErrors.FirstOrDefault(x => x.DeviceID == err);
+                            if (queryEvent == null)
                             {
                                 break;
                             }
-                            if (ResponseType.NotReady == getResponse.Response)
+                            if (ResponseType.NotReady == queryEvent.Response)
                             {
                                 rv = true;
                             }

@@ -124,11 +124,9 @@ namespace Model_INK1000
 
                         if (EnumJobs(hPrinter, 0, 1, 1, pJob, cbNeeded, out cbNeeded, out cReturned) && (cReturned > 0))
                         {
-                            JOB_INFO_1 pji = new JOB_INFO_1();
-
                             // Strings are copied out of the unmanaged buffer here, so they stay
                             // valid after the buffer is freed below.
-                            pji = (JOB_INFO_1)Marshal.PtrToStructure(pJob, typeof(JOB_INFO_1));
+                            JOB_INFO_1 pji = (JOB_INFO_1)Marshal.PtrToStructure(pJob, typeof(JOB_INFO_1));
                             strUserName = pji.pUserName;
                             JobID = pji.JobId;
 

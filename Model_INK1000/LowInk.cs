@@ -182,10 +182,10 @@ namespace Model_INK1000
                     if (strStatus != null)
                     {
                         var nStatus = 0;
-                        var ret = strStatus.Split(':');
-                        if (ret.Count() > 1 && !String.IsNullOrEmpty(ret[1]))
+                        var statusFields = strStatus.Split(':');
+                        if (statusFields.Count() > 1 && !String.IsNullOrEmpty(statusFields[1]))
                         {
-                            if (int.TryParse(ret[1], out nStatus))
+                            if (int.TryParse(statusFields[1], out nStatus))
                             {
                                 // Status codes 0 and 11 both count as ready.
                                 if ((nStatus == 0) || (11 == nStatus))
@@ -326,14 +326,14 @@ namespace Model_INK1000
             strError = "";
             // Codes are a comma list, e.g. "ERR:11,5": 11 is skipped as a retry, then 5 reports
             // empty ink and stops.
-            var strStatus = Array.Find(str1284.Split(';'), s => s.Contains("ERR:"));
-            if (strStatus != null)
+            var strErrors = Array.Find(str1284.Split(';'), s => s.Contains("ERR:"));
+            if (strErrors != null)
             {
                 var nError = 0;
-                var ret = strStatus.Split(':');
-                if (ret.Count() > 1 && !String.IsNullOrEmpty(ret[1]))
+                var errorFields = strErrors.Split(':');
+                if (errorFields.Count() > 1 && !String.IsNullOrEmpty(errorFields[1]))
                 {
-                    foreach (var err in ret[1].Split(','))
+                    foreach (var err in errorFields[1].Split(','))
                     {
                         if (!int.TryParse(err, out nError))
                         {
