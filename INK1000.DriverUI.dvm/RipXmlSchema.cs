@@ -289,15 +289,12 @@ namespace INK1000.DriverUI.dvm
             }
             return fReturn;
         }
-        /// <summary>
-        /// Despite its parameter name, this returns the card type name, not a lamination name.
-        /// </summary>
-        public static bool FindNameFromEnum(ref string strLamName, RipCardType eOption)
+        public static bool FindNameFromEnum(ref string strName, RipCardType eOption)
         {
             bool fReturn = false;
             if (_cardType.ContainsKey(eOption))
             {
-                strLamName = _cardType[eOption];
+                strName = _cardType[eOption];
                 fReturn = true;
             }
             return fReturn;
@@ -318,15 +315,14 @@ namespace INK1000.DriverUI.dvm
             return fReturn;
         }
         /// <summary>
-        /// Despite its parameter name, this returns the card size string such as "CR-80 (smart
-        /// ISO)".
+        /// Returns the card size string such as "CR-80 (smart ISO)".
         /// </summary>
-        public static bool FindNameFromEnum(ref string strLamName, RipCardSize eOption)
+        public static bool FindNameFromEnum(ref string strName, RipCardSize eOption)
         {
             bool fReturn = false;
             if (_cardSize.ContainsKey(eOption))
             {
-                strLamName = _cardSize[eOption];
+                strName = _cardSize[eOption];
                 fReturn = true;
             }
             return fReturn;

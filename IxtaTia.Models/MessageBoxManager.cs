@@ -33,8 +33,8 @@ namespace IxtaTia.Models
             for (var i = 0; i < MAX_MESSAGES; i++)
             {
                 // Key becomes, for example, BOOTSTRAPPER_PRE_INSTALL_MSG_3 for i = 3.
-                string versionKey = VAR_PREFIX_PRE_INSTALL_MSG + i;
-                var variable = _bootstrapperModel.VariablesStore.Get(versionKey);
+                string messageKey = VAR_PREFIX_PRE_INSTALL_MSG + i;
+                var variable = _bootstrapperModel.VariablesStore.Get(messageKey);
                 AddPreMessage(variable.Value);
             }
         }

@@ -198,7 +198,7 @@ namespace IxtaTia.Models
                     {
                         var psi = new ProcessStartInfo();
                         psi.FileName = uninstallString;
-                        psi.Arguments = string.Format("/MODIFY=FALSE /REMOVE=TRUE /UNINSTALL=YES");
+                        psi.Arguments = "/MODIFY=FALSE /REMOVE=TRUE /UNINSTALL=YES";
                         // Asks for elevation, because the uninstaller writes to machine-wide
                         // locations.
                         psi.Verb = "runas";
